@@ -1,0 +1,13 @@
+using TORSATRA.VistaIntegration.Data;
+using Mdws2ORM.Maps;
+using TORSATRA.VistaIntegration.Mdws.Commands.EntityCommands;
+
+namespace TORSATRA.VistaIntegration.Mdws.Commands.EVS
+{
+    /// <summary>
+    /// Lists facility movement types with the base paging behaviour.
+    /// </summary>
+    public class ListFacilityMovementTypeCommand : BaseListEntityCommand<FacilityMovementType>
+    {
+    }
+}

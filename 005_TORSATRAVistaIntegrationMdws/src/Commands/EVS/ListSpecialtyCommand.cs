@@ -1,0 +1,13 @@
+using TORSATRA.VistaIntegration.Data;
+using Mdws2ORM.Maps;
+using TORSATRA.VistaIntegration.Mdws.Commands.EntityCommands;
+
+namespace TORSATRA.VistaIntegration.Mdws.Commands.EVS
+{
+    /// <summary>
+    /// Lists specialties with the base paging behaviour.
+    /// </summary>
+    public class ListSpecialtyCommand : BaseListEntityCommand<Specialty>
+    {
+    }
+}

@@ -41,7 +41,7 @@ namespace MinoTia.HL7.CDA
         [DataMember(Name = "typeCode")]
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         [DefaultValue(ParticipationType.CSM)]
-        public ParticipationType _typeCode;
+        public ParticipationType _typeCode = ParticipationType.CSM;
 
         [XmlIgnore]
         public ParticipationType typeCode

@@ -99,9 +99,8 @@ namespace MinoTia.HL7.CDA{
 			// The item is fetched by index first, so an index out of range throws before anything
 			// is removed and the removed row can be returned to the caller.
 			MinoTia.HL7.CDA.tr item = trCollection[index];
-			// Removal goes by value, not by position, so if the same row object appears twice, the
-			// first occurrence is removed, which may not be the one at the index given.
-			trCollection.Remove(item);
+			// Removal goes by position, so the row at the index given is the one removed.
+			trCollection.RemoveAt(index);
 			return item;
 		}
 		public void Remove(MinoTia.HL7.CDA.tr obj)
@@ -481,9 +480,8 @@ namespace MinoTia.HL7.CDA{
 			// The item is fetched by index first, so an index out of range throws before anything
 			// is removed and the removed row can be returned to the caller.
 			MinoTia.HL7.CDA.tr item = trCollection[index];
-			// Removal goes by value, not by position, so if the same row object appears twice, the
-			// first occurrence is removed, which may not be the one at the index given.
-			trCollection.Remove(item);
+			// Removal goes by position, so the row at the index given is the one removed.
+			trCollection.RemoveAt(index);
 			return item;
 		}
 		public void Remove(MinoTia.HL7.CDA.tr obj)

@@ -38,7 +38,7 @@ namespace MinoTia.HL7.CDA
 			[DefaultValue(ITS.ParticipationType.Val_INF)]
 			[EditorBrowsable (EditorBrowsableState.Advanced)]
 			[XmlAttribute(AttributeName = "typeCode")]
-			public ITS.ParticipationType _typeCode;
+			public ITS.ParticipationType _typeCode = ITS.ParticipationType.Val_INF;
 	
 			/// <summary>
 			/// The same omit-on-default rule applies to contextControlCode.

@@ -34,7 +34,7 @@ namespace MinoTia.HL7.CDA
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         [DataMember(Name = "typeCode")]
         [XmlAttributeAttribute(AttributeName = "typeCode")]
-        public ParticipationType _typeCode;
+        public ParticipationType _typeCode = ParticipationType.PRD;
 
         /// <summary>
         /// This structural attribute is used to specify within what realm a set of vocabulary codes

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Xml;
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using MinoTia.HL7.Types;
 using MinoTia.HL7.ITS;
 namespace MinoTia.HL7.CDA
 {

@@ -45,7 +45,7 @@ namespace MinoTia.HL7.CDA
 		[DefaultValue(ParticipationType.SPC)]
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		[DataMember(Name="typeCode")]
-		public ParticipationType _typeCode;
+		public ParticipationType _typeCode = ParticipationType.SPC;
 
 		[XmlIgnore]
 		public ParticipationType typeCode

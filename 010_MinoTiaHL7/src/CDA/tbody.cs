@@ -104,12 +104,12 @@ namespace MinoTia.HL7.CDA
         }
         /// <summary>
         /// The row is fetched by index first, so a bad index throws before anything is removed. The
-        /// removal itself is then done by value, not by position.
+        /// removal itself is then done by position.
         /// </summary>
         public tr Remove(int index)
         {
             tr _tr = this.trCollection[index];
-            this.trCollection.Remove(_tr);
+            this.trCollection.RemoveAt(index);
             return _tr;
         }
         /// <summary>

@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace MinoTia.HL7.ITS
+{
+    /// <summary>Instance identifier: a root (an OID, a GUID or a domain name) and an extension.</summary>
+    [Serializable]
+    [DataContract(Namespace = "urn:hl7-org:v3")]
+    [XmlType(Namespace = "urn:hl7-org:v3")]
+    public class II : ANY
+    {
+        [XmlAttribute("root")]
+        [DataMember]
+        public string root;
+
+        [XmlAttribute("extension")]
+        [DataMember]
+        public string extension;
+
+        public II()
+        {
+        }
+
+        public II(string root, string extension)
+        {
+            this.root = root;
+            this.extension = extension;
+        }
+    }
+}

@@ -27,5 +27,19 @@ namespace MinoTia.HL7.ITS
             this.root = root;
             this.extension = extension;
         }
+
+        /// <summary>Two identifiers are equal when root and extension match, ignoring case.</summary>
+        public override bool Equals(object obj)
+        {
+            var other = obj as II;
+            return other != null
+                && string.Equals(root, other.root, StringComparison.InvariantCultureIgnoreCase)
+                && string.Equals(extension, other.extension, StringComparison.InvariantCultureIgnoreCase);
+        }
+
+        public override int GetHashCode()
+        {
+            return (root ?? string.Empty).ToLowerInvariant().GetHashCode() ^ (extension ?? string.Empty).ToLowerInvariant().GetHashCode();
+        }
     }
 }

@@ -3,7 +3,6 @@ using MinoTia.HL7.ITS;
 
 namespace TORSATRA.Facade.Data
 {
-    [Serializable]
     public class Patient
     {
         public II Id { get; set; }
@@ -24,7 +23,6 @@ namespace TORSATRA.Facade.Data
     }
 
     /// <summary>A medical person (physician, provider).</summary>
-    [Serializable]
     public class Person
     {
         public II Id { get; set; }

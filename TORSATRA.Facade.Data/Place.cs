@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using MinoTia.HL7.ITS;
 
 namespace TORSATRA.Facade.Data
@@ -7,7 +8,8 @@ namespace TORSATRA.Facade.Data
     /// An entity of the site hierarchy (region, VISN, VistA site, facility, division, ward, bed,
     /// hospital location). Two places are equal when they are of one kind and have the same id.
     /// </summary>
-    [Serializable]
+    [KnownType(typeof(Region)), KnownType(typeof(Visn)), KnownType(typeof(VistaSite)), KnownType(typeof(Facility))]
+    [KnownType(typeof(Division)), KnownType(typeof(Ward)), KnownType(typeof(Bed)), KnownType(typeof(HospitalLocation))]
     public abstract class Place
     {
         public II Id { get; set; }
@@ -24,12 +26,10 @@ namespace TORSATRA.Facade.Data
         }
     }
 
-    [Serializable]
     public class Region : Place
     {
     }
 
-    [Serializable]
     public class Visn : Place
     {
         public string Number { get; set; }
@@ -37,7 +37,6 @@ namespace TORSATRA.Facade.Data
         public Region Region { get; set; }
     }
 
-    [Serializable]
     public class VistaSite : Place
     {
         public string Name { get; set; }
@@ -50,7 +49,6 @@ namespace TORSATRA.Facade.Data
         public Visn Visn { get; set; }
     }
 
-    [Serializable]
     public class Facility : Place
     {
         public string Name { get; set; }
@@ -64,7 +62,6 @@ namespace TORSATRA.Facade.Data
         public VistaSite VistaSite { get; set; }
     }
 
-    [Serializable]
     public class Division : Place
     {
         public string Name { get; set; }

@@ -4,7 +4,6 @@ using MinoTia.HL7.ITS;
 namespace TORSATRA.Facade.Data
 {
     /// <summary>The signed-in user: identity, roles as Yes/No codes, and profile.</summary>
-    [Serializable]
     public class User
     {
         public II Id { get; set; }
@@ -51,7 +50,6 @@ namespace TORSATRA.Facade.Data
     }
 
     /// <summary>A user's read and write rights on a facility.</summary>
-    [Serializable]
     public class PermissionFacility
     {
         public Facility Facility { get; set; }

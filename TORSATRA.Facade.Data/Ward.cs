@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace TORSATRA.Facade.Data
 {
-    [Serializable]
     public class Ward : Place
     {
         public string Name { get; set; }
@@ -17,7 +16,6 @@ namespace TORSATRA.Facade.Data
         public List<Division> DivisionList { get; set; }
     }
 
-    [Serializable]
     public class Bed : Place
     {
         public string Name { get; set; }
@@ -36,7 +34,6 @@ namespace TORSATRA.Facade.Data
     }
 
     /// <summary>The comment a division keeps on a bed.</summary>
-    [Serializable]
     public class BedComment
     {
         public Division Division { get; set; }
@@ -44,7 +41,6 @@ namespace TORSATRA.Facade.Data
         public string Comment { get; set; }
     }
 
-    [Serializable]
     public class HospitalLocation : Place
     {
         public string Name { get; set; }

@@ -426,9 +426,8 @@ namespace Jalvelin.Common
 		{
 			bool ret = true;
 
-			// This is relative to the hive, not the current key, and throws if the key does not
-			// exist.
-			m_RegHive.DeleteSubKeyTree(subKey);
+			// This is relative to the hive, not the current key. A missing key is not an error.
+			m_RegHive.DeleteSubKeyTree(subKey, false);
 
 			return ret;
 		}

@@ -6,3 +6,4 @@ namespace MinoTia.Base { }
 namespace MinoTia.Reflection { }
 namespace MinoTia.Types.Text { }
 namespace MinoTia.Util { }
+namespace MinoTia.HL7.Datatypes { }

@@ -1,0 +1,66 @@
+namespace TORSATRA.Facade.Data.Util
+{
+    /// <summary>
+    /// The vocabulary domains of the terminology service; the name is the domain id sent to it.
+    /// Where callers name one vocabulary under several names, the names share one value, so they
+    /// reach the same case and the same domain id.
+    /// </summary>
+    public enum Vocabulary
+    {
+        CLINICIAN,
+        LOC_DIVISION,
+        NAT_ORDERABLE_ITEM,
+        PATIENT_MOVEMENT,
+        TypeOfMovement = PATIENT_MOVEMENT,
+        LOC_WARD,
+        OrderableItems = LOC_WARD,
+        TREATING_SPECIALTY,
+        LOC_CLINIC,
+        ADT_EVENT_TYPE,
+        RACE,
+        ETHNICITY,
+        MARITALSTATUS,
+        GENDER,
+        Gender = GENDER,
+        MILITARY_BRANCH,
+        SOURCE_OF_INFO,
+        US_OVERSEAS_LOCALE,
+        ADMIN_SEX,
+        ORDER_UNABLE_TO_COMPLETE_REASON,
+        WARD_SERVICE,
+        BED_STATUS,
+        AMIS_CATEGORY,
+        MODERN_CODE,
+        AMIS_SECTION,
+        ROOM_BED,
+        UMLSCODEMETADATA,
+        MEDICAL_CENTER_DIVISION,
+        SERVICE_CONNECTED_PERCENTAGE,
+        ENVIRONMENTAL_CONTAMINANT,
+        VETERAN_TYPE,
+        POW_LOCATION,
+        POW_STATUS,
+        PERIOD_OF_SERVICE,
+        SIGNATURE_BLOCK_PRINTED_NAME,
+        SIGNATURE_BLOCK_TITLE,
+        NATIONAL_NATIONALITY,
+        TimeZones = NATIONAL_NATIONALITY,
+        Time_Zone = NATIONAL_NATIONALITY,
+        NATIONAL_OBSERVABLE_ENTITY,
+        CLINICAL_PROCEDURE,
+        HEALTH_SUMMARY_TYPE,
+        DISCHARGE_SUMMARY_NAME,
+        DISCHARGE_SUMMARY_TITLE_BLOCK,
+        CODE_STATUS,
+        HL7_CRITICALITY_TYPE,
+        PATIENT_TRACKING_STATUS,
+        REQUEST_ORGANIZATION,
+        REQUEST_CONSULT_MOBILITY,
+        VISIT_CATEGORY,
+        MELDI,
+        YesNo,
+        Yes_No_Values = YesNo,
+        USPublicHealthCases = YesNo,
+        Configuration_Codes
+    }
+}

@@ -10,6 +10,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;
 using System.Threading;
+using TORSATRA.ServicesWrapper.BMService;
 
 namespace ServicesHost
 {
@@ -18,6 +19,10 @@ namespace ServicesHost
         /// <summary>The stand-in of each service contract, created with the data folder.</summary>
         public static readonly Dictionary<Type, Func<string, object>> Services = new Dictionary<Type, Func<string, object>>
         {
+            { typeof(IBedManagerQueryService), dataFolder => new BedManagerQueryService(BedManagerStore.Load(dataFolder)) },
+            { typeof(IBedManagerOperationsService), dataFolder => new BedManagerOperationsService(BedManagerStore.Load(dataFolder)) },
+            { typeof(IConfigurationOperationsService), dataFolder => new ConfigurationOperationsService(dataFolder) },
+            { typeof(IReportingService), dataFolder => new ReportingService(dataFolder) },
         };
 
         public static void Main(string[] args)
@@ -41,6 +46,9 @@ namespace ServicesHost
         /// </summary>
         public static List<ServiceHost> Start(string dataFolder)
         {
+            // Mono's WCF dispatch waits on thread-pool threads: with the pool's default minimum the
+            // first requests wait seconds for the pool to grow, and the process's other work with them.
+            ThreadPool.SetMinThreads(64, 64);
             var clients = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
             var hosts = new List<ServiceHost>();
             foreach (var service in Services)

@@ -9,6 +9,7 @@ using System.ServiceModel;
 using System.Reflection;
 
 using TORSATRA.ServicesWrapper.BMService;
+using BMService = TORSATRA.ServicesWrapper.BMService;
 using TORSATRA.ServicesWrapper.Security;
 using TORSATRA.Utils;
 using TORSATRA.Utils.Properties;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using MinoTia.HL7.ITS;
 
 namespace TORSATRA.Facade.Data
@@ -20,6 +21,9 @@ namespace TORSATRA.Facade.Data
         public string TreatingSpecialty { get; set; }
 
         public II AttendingPhysicianId { get; set; }
+
+        /// <summary>The patient's IEN at each VistA site (root: the site's name).</summary>
+        public List<II> IENList { get; set; }
     }
 
     /// <summary>A medical person (physician, provider).</summary>
@@ -30,5 +34,8 @@ namespace TORSATRA.Facade.Data
         public string FirstName { get; set; }
 
         public string LastName { get; set; }
+
+        /// <summary>The IEN of the person's VistA entry.</summary>
+        public string Ien { get; set; }
     }
 }

@@ -18,6 +18,10 @@ namespace ServicesHost
         /// <summary>The stand-in of each service contract, created with the data folder.</summary>
         public static readonly Dictionary<Type, Func<string, object>> Services = new Dictionary<Type, Func<string, object>>
         {
+            { typeof(TORSATRA.ServicesWrapper.EIS.IEISService), dataFolder => new EISService(dataFolder) },
+            { typeof(TORSATRA.ServicesWrapper.EVS.IEVSService), dataFolder => new EVSService(dataFolder) },
+            { typeof(MinoTia.Security.Authorization.PolicyAdministrationPoint.IAdministrativeFunctions), dataFolder => new PolicyAdministrationService(dataFolder) },
+            { typeof(MinoTia.Security.Authentication.IAuthenticationService), dataFolder => new AuthenticationService(dataFolder) },
         };
 
         public static void Main(string[] args)

@@ -99,7 +99,7 @@ namespace TORSATRA.Security.DurableIssuedToken
 
         /// <summary>
         /// Returns null when the file is empty, holds malformed XML, or has no Attribute element
-        /// whose Name is UserSID.
+        /// whose Name is UserSID in an entry of the key's session.
         /// </summary>
         protected override string TryGetUserSidFromToken(Key key)
         {
@@ -120,13 +120,18 @@ namespace TORSATRA.Security.DurableIssuedToken
                     // expanding external entities from the cached file.
                     settings.DtdProcessing = DtdProcessing.Prohibit;
                     settings.XmlResolver = null;
+                    // The file holds one entry element per added token, one after the other.
+                    settings.ConformanceLevel = ConformanceLevel.Fragment;
 
                     XmlReader reader = XmlReader.Create(tokenFile, settings);
+                    string entrySessionId = null;
                     try
                     {
                         while (reader.Read())
                         {
-                            if (reader.Name.Equals("Attribute"))
+                            if (reader.NodeType == XmlNodeType.Element && reader.Name.Equals(EntryElementName))
+                                entrySessionId = reader.GetAttribute(SessionIdAttributeName);
+                            if (key.SessionId == entrySessionId && reader.Name.Equals("Attribute"))
                             {
                                 // GetAttribute returns null when the element has attributes but no
                                 // Name, and calling Equals on that null throws
@@ -134,8 +139,8 @@ namespace TORSATRA.Security.DurableIssuedToken
                                 // catch.
                                 if (reader.HasAttributes && (reader.GetAttribute("Name").Equals("UserSID")))
                                 {
-                                    // Reads the text content of the first matching element only;
-                                    // later entries with the same attribute are ignored.
+                                    // Reads the text content of the first matching element of the
+                                    // session only; later entries with the same attribute are ignored.
                                     sid = reader.ReadElementString();
                                     break;
                                 }

@@ -1,0 +1,31 @@
+using MinoTia.Security.Authorization.PolicyAdministrationPoint;
+using TORSATRA.Security;
+
+namespace TORSATRA.ServicesWrapper.Security
+{
+    /// <summary>
+    /// Hands out the security service wrapper. Instance acts for the user of the current web
+    /// session (its session id goes with each call, so the service knows the signed-in user);
+    /// InstanceWindows acts for the service's own account.
+    /// </summary>
+    public static class SecurityFactory
+    {
+        public static ISecurityWrapper Instance
+        {
+            get { return new SecurityWrapper(true); }
+        }
+
+        public static ISecurityWrapper InstanceWindows
+        {
+            get { return new SecurityWrapper(false); }
+        }
+
+        internal static AdministrativeFunctionsClient CreateClient(bool forwardSession)
+        {
+            var client = new AdministrativeFunctionsClient("PAP");
+            if (forwardSession)
+                client.Endpoint.Behaviors.Add(new HttpSessionEndpointBehavior());
+            return client;
+        }
+    }
+}

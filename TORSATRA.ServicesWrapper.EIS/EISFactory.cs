@@ -1,0 +1,35 @@
+using TORSATRA.Security;
+
+namespace TORSATRA.ServicesWrapper.EIS
+{
+    /// <summary>
+    /// Hands out the entity service wrapper. Instance and InstanceFromWCF act for the user of the
+    /// current web session (its session id goes with each call); InstanceWindows acts for the
+    /// service's own account (scheduled jobs). All share one cache.
+    /// </summary>
+    public static class EISFactory
+    {
+        public static IEISWrapper Instance
+        {
+            get { return new EISWrapper(true); }
+        }
+
+        public static IEISWrapper InstanceFromWCF
+        {
+            get { return new EISWrapper(true); }
+        }
+
+        public static IEISWrapper InstanceWindows
+        {
+            get { return new EISWrapper(false); }
+        }
+
+        internal static EISServiceClient CreateClient(bool forwardSession)
+        {
+            var client = new EISServiceClient("EIS");
+            if (forwardSession)
+                client.Endpoint.Behaviors.Add(new HttpSessionEndpointBehavior());
+            return client;
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.ServiceModel;
+using MinoTia.HL7.ITS;
+using TORSATRA.Facade.Data;
+
+namespace TORSATRA.ServicesWrapper.EIS
+{
+    /// <summary>Client of the enterprise entity service (endpoint "EIS").</summary>
+    public partial class EISServiceClient : ClientBase<IEISService>, IEISService
+    {
+        public EISServiceClient()
+        {
+        }
+
+        public EISServiceClient(string endpointConfigurationName)
+            : base(endpointConfigurationName)
+        {
+        }
+
+        public List<string> GetDomains()
+        {
+            return Channel.GetDomains();
+        }
+
+        public List<Place> GetPlaces(Place prototype, II vistaSiteId)
+        {
+            return Channel.GetPlaces(prototype, vistaSiteId);
+        }
+
+        public Place GetEntityById(Place prototype)
+        {
+            return Channel.GetEntityById(prototype);
+        }
+
+        public List<Bed> GetBedsByVistaTrait(II vistaSiteId)
+        {
+            return Channel.GetBedsByVistaTrait(vistaSiteId);
+        }
+
+        public void UpdateBed(Bed bed)
+        {
+            Channel.UpdateBed(bed);
+        }
+
+        public List<Patient> GetPatientsByIds(List<II> patientIds, string vistaSiteName)
+        {
+            return Channel.GetPatientsByIds(patientIds, vistaSiteName);
+        }
+
+        public Patient GetPatientBySsn(II ssn, string vistaSiteName)
+        {
+            return Channel.GetPatientBySsn(ssn, vistaSiteName);
+        }
+
+        public List<Person> GetMedicalPersonsByIds(List<II> personIds)
+        {
+            return Channel.GetMedicalPersonsByIds(personIds);
+        }
+    }
+}

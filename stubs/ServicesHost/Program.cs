@@ -23,6 +23,10 @@ namespace ServicesHost
             { typeof(IBedManagerOperationsService), dataFolder => new BedManagerOperationsService(BedManagerStore.Load(dataFolder)) },
             { typeof(IConfigurationOperationsService), dataFolder => new ConfigurationOperationsService(dataFolder) },
             { typeof(IReportingService), dataFolder => new ReportingService(dataFolder) },
+            { typeof(TORSATRA.ServicesWrapper.EIS.IEISService), dataFolder => new EISService(dataFolder) },
+            { typeof(TORSATRA.ServicesWrapper.EVS.IEVSService), dataFolder => new EVSService(dataFolder) },
+            { typeof(MinoTia.Security.Authorization.PolicyAdministrationPoint.IAdministrativeFunctions), dataFolder => new PolicyAdministrationService(dataFolder) },
+            { typeof(MinoTia.Security.Authentication.IAuthenticationService), dataFolder => new AuthenticationService(dataFolder) },
         };
 
         public static void Main(string[] args)
@@ -48,7 +52,11 @@ namespace ServicesHost
         {
             // Mono's WCF dispatch waits on thread-pool threads: with the pool's default minimum the
             // first requests wait seconds for the pool to grow, and the process's other work with them.
+            // The higher minimum takes effect once the pool has run some work.
             ThreadPool.SetMinThreads(64, 64);
+            var warmUp = System.Diagnostics.Stopwatch.StartNew();
+            while (warmUp.ElapsedMilliseconds < 500)
+                System.Threading.Tasks.Parallel.For(0, 64, i => Thread.Sleep(1));
             var clients = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
             var hosts = new List<ServiceHost>();
             foreach (var service in Services)

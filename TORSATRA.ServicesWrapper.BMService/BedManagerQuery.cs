@@ -33,6 +33,9 @@ namespace TORSATRA.ServicesWrapper.BMService
         List<IconAssociation> FilterBedIconAssociation(string bedIds, Guid facilityId);
 
         [OperationContract]
+        List<IconInfo> GetIcons();
+
+        [OperationContract]
         List<BedInfo> FilterBedOccupancy(string wardList, II facilityId);
 
         [OperationContract]
@@ -126,6 +129,11 @@ namespace TORSATRA.ServicesWrapper.BMService
         public List<IconAssociation> FilterBedIconAssociation(string bedIds, Guid facilityId)
         {
             return base.Channel.FilterBedIconAssociation(bedIds, facilityId);
+        }
+
+        public List<IconInfo> GetIcons()
+        {
+            return base.Channel.GetIcons();
         }
 
         public List<BedInfo> FilterBedOccupancy(string wardList, II facilityId)

@@ -97,6 +97,31 @@ namespace TORSATRA.ServicesWrapper.EIS
         #endregion
 
         #region Places
+        public Region GetRegion(II regionId)
+        {
+            return Cache.GetRegionById(regionId.extension);
+        }
+
+        public Visn GetVisn(II visnId)
+        {
+            return Cache.GetVisnById(visnId.extension);
+        }
+
+        public IList<Visn> GetVisns()
+        {
+            return Cache.GetVisns() ?? new List<Visn>();
+        }
+
+        public VistaSite GetVistaSite(II vistaSiteId)
+        {
+            return Cache.GetVistaSiteById(vistaSiteId.extension);
+        }
+
+        public IList<VistaSite> GetVistaSites()
+        {
+            return Cache.GetVistaSites() ?? new List<VistaSite>();
+        }
+
         public Division GetDivision(II divisionId)
         {
             return Cache.GetDivisionById(divisionId.extension);
@@ -133,6 +158,11 @@ namespace TORSATRA.ServicesWrapper.EIS
                 .SelectMany(s => cache.GetFacilitiesByVistaSite(s.Id.extension) ?? new List<Facility>()).ToList();
         }
 
+        public IList<Facility> GetFacilitiesByVisn(II visnId)
+        {
+            return Cache.GetFacilitiesByVisn(visnId.extension) ?? new List<Facility>();
+        }
+
         public Ward GetWard(II wardId)
         {
             return Cache.GetWardById(wardId.extension);
@@ -151,6 +181,11 @@ namespace TORSATRA.ServicesWrapper.EIS
         public IList<Ward> GetWardsByVistaSiteId(II vistaSiteId)
         {
             return Cache.GetWardsByVistaSite(vistaSiteId.extension) ?? new List<Ward>();
+        }
+
+        public IList<Ward> GetWardsByDivision(II divisionId)
+        {
+            return Cache.GetWardsByDivision(divisionId.extension) ?? new List<Ward>();
         }
         #endregion
 

@@ -37,6 +37,16 @@ namespace TORSATRA.ServicesWrapper.EIS
         #endregion
 
         #region Places
+        Region GetRegion(II regionId);
+
+        Visn GetVisn(II visnId);
+
+        IList<Visn> GetVisns();
+
+        VistaSite GetVistaSite(II vistaSiteId);
+
+        IList<VistaSite> GetVistaSites();
+
         Division GetDivision(II divisionId);
 
         IEnumerable<Division> GetDivisions(II facilityId);
@@ -51,6 +61,8 @@ namespace TORSATRA.ServicesWrapper.EIS
         /// <summary>The facilities of the VistA sites with this station number.</summary>
         IList<Facility> GetFacilitiesBySiteNumber(string vistaSiteNumber);
 
+        IList<Facility> GetFacilitiesByVisn(II visnId);
+
         Ward GetWard(II wardId);
 
         Ward GetWard(string wardIen, II vistaSiteId);
@@ -58,6 +70,8 @@ namespace TORSATRA.ServicesWrapper.EIS
         IList<Ward> GetWards(List<II> wardIds);
 
         IList<Ward> GetWardsByVistaSiteId(II vistaSiteId);
+
+        IList<Ward> GetWardsByDivision(II divisionId);
         #endregion
 
         #region Patients and medical persons

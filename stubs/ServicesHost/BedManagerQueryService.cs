@@ -57,6 +57,11 @@ namespace ServicesHost
             throw BedManagerStore.NotServed();
         }
 
+        public List<IconInfo> GetIcons()
+        {
+            throw BedManagerStore.NotServed();
+        }
+
         public List<BedInfo> FilterBedOccupancy(string wardList, II facilityId)
         {
             throw BedManagerStore.NotServed();

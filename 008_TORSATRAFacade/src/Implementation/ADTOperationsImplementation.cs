@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 
 using MinoTia.Tracing;
+using CaldeRel = MinoTia.Tracing.IWTrace;
 using TORSATRA.Facade.Service;
 using System.Reflection;
 using TORSATRA.Facade.Data;
+using Module = TORSATRA.Facade.Data.Module;
 using TORSATRA.Utils.Properties;
 using TORSATRA.Facade.Fault;
 using MinoTia.HL7.ITS;

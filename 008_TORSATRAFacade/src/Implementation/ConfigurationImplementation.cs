@@ -14,6 +14,7 @@ using TORSATRA.ServicesWrapper.Security;
 using TORSATRA.Utils;
 using TORSATRA.Utils.Properties;
 using TORSATRA.Facade.Data;
+using Module = TORSATRA.Facade.Data.Module;
 using TORSATRA.Facade.Data.Util;
 using TORSATRA.Facade.Service;
 using TORSATRA.Facade.Fault;
@@ -24,6 +25,7 @@ using MinoTia.Tracing;
 
 using TORSATRA.VistaIntegration.FacadeContracts;
 using TORSATRA.VistaIntegration.FacadeContracts.Admin;
+using VistaDataType = TORSATRA.Utils.VistaDataType;
 
 namespace TORSATRA.Facade.Implementation
 {

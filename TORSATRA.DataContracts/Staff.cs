@@ -1,3 +1,4 @@
+using System;
 using MinoTia.HL7.ITS;
 
 namespace TORSATRA.DataContracts
@@ -19,6 +20,8 @@ namespace TORSATRA.DataContracts
     {
         public II Id { get; set; }
 
+        public string Name { get; set; }
+
         public II FacilityId { get; set; }
     }
 
@@ -36,7 +39,13 @@ namespace TORSATRA.DataContracts
         public string Staff { get; set; }
     }
 
+    /// <summary>A staff assignment of a bed, kept when the bed's staff changes.</summary>
     public class BedStaffHistory
     {
+        public II BedId { get; set; }
+
+        public string Staff { get; set; }
+
+        public DateTime? CreationDate { get; set; }
     }
 }

@@ -140,8 +140,8 @@ namespace TORSATRA.Facade.Data
 
         public Patient Patient { get; set; }
 
-        public string BedName { get; set; }
+        public Bed Bed { get; set; }
 
-        public string WardName { get; set; }
+        public Ward Ward { get; set; }
     }
 }

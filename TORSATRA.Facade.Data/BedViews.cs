@@ -53,6 +53,9 @@ namespace TORSATRA.Facade.Data
 
         public string PatientTreatingSpecialty { get; set; }
 
+        /// <summary>The date of the pending discharge or transfer, in the facility's time.</summary>
+        public DateTime? DischargeDate { get; set; }
+
         public List<Division> DivisionList { get; set; }
 
         public bool HasMultipleComments { get; set; }
@@ -169,7 +172,9 @@ namespace TORSATRA.Facade.Data
     {
         public II Id { get; set; }
 
-        public II BedId { get; set; }
+        public Bed Bed { get; set; }
+
+        public VistaSite VistaSite { get; set; }
 
         public CD Reason { get; set; }
 
@@ -185,8 +190,6 @@ namespace TORSATRA.Facade.Data
         public Bed Bed { get; set; }
 
         public string Staff { get; set; }
-
-        public string UserName { get; set; }
 
         public DateTime? CreationDate { get; set; }
     }

@@ -49,8 +49,7 @@ namespace TORSATRA.Facade.Implementation
                 User currentUser = null;
                 string vistaCode = null;
 
-                // A vocabulary with no case here makes no service call and returns an empty list,
-                // not an error.
+                // A vocabulary with no case of its own reads the domain of its name.
                 switch (vocabularyName)
                 {
                     case Vocabulary.CLINICIAN:
@@ -311,6 +310,11 @@ namespace TORSATRA.Facade.Implementation
 
                     case Vocabulary.MELDI:
                         filterParas.VocabularyDomain = Vocabulary.MELDI.ToString();
+                        retConcepts.AddRange(EVSFactory.Instance.GetCodes(filterParas));
+                        break;
+
+                    default:
+                        filterParas.VocabularyDomain = vocabularyName.ToString();
                         retConcepts.AddRange(EVSFactory.Instance.GetCodes(filterParas));
                         break;
                 }

@@ -369,9 +369,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 
 			if (result != null && result.Count > 0)
 			{
-				// Only the next page of wards is fetched here, and null comes back once ward
-				// paging is finished, which the lookup below does not allow for.
-				var wards = GetWardLocations();
+				// Wards are looked up by IEN, from the session cache when read already.
 				foreach (var rb in result)
 				{
 					if (rb.WardsWhichCanAssign != null && rb.WardsWhichCanAssign.Count > 0)
@@ -381,7 +379,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 						// may be shorter than WardsWhichCanAssign.
 						rb.WardsWhichCanAssign.ForEach(a =>
 						{
-							var w = wards.Where(b => b.IEN.Equals(a)).FirstOrDefault();
+							var w = GetWardLocationByIen(a);
 							if (w != null)
 							{
 								rb.Wards.Add(w);
@@ -900,14 +898,12 @@ namespace TORSATRA.VistaIntegration.Mdws
 
 			if (result != null && result.Count > 0)
 			{
-				// Wards are resolved from the next page of GetWardLocations, which returns null
-				// once ward paging has finished.
-				var wards = GetWardLocations();
+				// Wards are looked up by IEN, from the session cache when read already.
 				foreach (var pm in result)
 				{
 					if (!string.IsNullOrEmpty(pm.WardLocationId))
 					{
-						pm.Ward = wards.Where(a => a.IEN.Equals(pm.WardLocationId)).FirstOrDefault();
+						pm.Ward = GetWardLocationByIen(pm.WardLocationId);
 					}
 					if (!string.IsNullOrEmpty(pm.RoomBedId))
 					{
@@ -921,7 +917,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 							pm.Bed.Wards = new List<WardLocation>();
 							pm.Bed.WardsWhichCanAssign.ForEach(a =>
 							{
-								var w = wards.Where(b => b.IEN.Equals(a)).FirstOrDefault();
+								var w = GetWardLocationByIen(a);
 								if (w != null)
 								{
 									pm.Bed.Wards.Add(w);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 using TORSATRA.VistaIntegration.Data;
 using TORSATRA.Utils;
@@ -28,14 +29,14 @@ namespace Mdws2ORM.DdrQueries.Commands
             {
                 // Field 100 is removed from the field list for this file, but queryParam.Fields
                 // keeps its names, so the room-bed parser still indexes them by position.
-                queryParam = new QueryParam(queryParam.File, queryParam.FieldParam.Replace(";100", string.Empty), queryParam.Fields);
+                queryParam = new QueryParam(queryParam.File, Regex.Replace(queryParam.FieldParam, ";100(?=;|$)", string.Empty), queryParam.Fields);
                 // M code run for each record; it writes every positive subscript found under the
                 // record's "W" node.
                 string index = "S X=\"\" I $D(^DG(405.4,Y,\"W\",0)) S a=\"\" F  S a=$O(^DG(405.4,Y,\"W\",a)) Q:a=\"\"  I a>0 S X=a  D EN^DDIOL(X)";
                 listParam = new ListParam(listParam.From, listParam.Number, listParam.Screen, listParam.Flags, listParam.Partial, index, listParam.Index);
             }
             if (queryParam.File.Equals("44.001") && !String.IsNullOrEmpty(listParam.Identity))
-                queryParam = new QueryParam(queryParam.File, queryParam.FieldParam.Replace(";2", string.Empty), queryParam.Fields);
+                queryParam = new QueryParam(queryParam.File, Regex.Replace(queryParam.FieldParam, ";2(?=;|$)", string.Empty), queryParam.Fields);
             TextArray result = new TextArray();
             int iter = 0;
             // At most four attempts. An exception waits five seconds before retrying, while a

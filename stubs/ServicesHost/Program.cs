@@ -18,6 +18,7 @@ namespace ServicesHost
         /// <summary>The stand-in of each service contract, created with the data folder.</summary>
         public static readonly Dictionary<Type, Func<string, object>> Services = new Dictionary<Type, Func<string, object>>
         {
+            { typeof(Mdws2ORM.QuerySvcService.QuerySvcSoap), dataFolder => new MdwsQueryService(dataFolder) },
         };
 
         public static void Main(string[] args)

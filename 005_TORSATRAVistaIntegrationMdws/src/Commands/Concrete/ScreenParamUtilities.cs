@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Collections;
+using Mdws2ORM;
 
 namespace TORSATRA.VistaIntegration.Mdws.Commands.Concrete
 {
@@ -83,6 +84,15 @@ namespace TORSATRA.VistaIntegration.Mdws.Commands.Concrete
                 yield return GetMonthPart(currentStartTime);
                 currentStartTime = currentStartTime.AddMonths(1);
             }
+        }
+
+        /// <summary>
+        /// Where an index walk over dates starts: one second before the start, the walk starting
+        /// after it, so that an entry at the start is read; from the first entry without a start.
+        /// </summary>
+        public static string GetFromDate(DateTime? start)
+        {
+            return start.HasValue ? start.Value.AddSeconds(-1).ToInternalFormat() : string.Empty;
         }
 
         public static string GetMonthPart(DateTime time)

@@ -20,14 +20,14 @@ namespace TORSATRA.VistaIntegration.Mdws.Commands.EIS
             
             foreach (var item in SSNs)
             {
-                // Dashes are stripped for the index lookup, but the stored SSN is compared against
-                // the original text.
+                // Dashes are stripped for the index lookup and the comparison: VistA holds the
+                // digits only.
                 string _ssn = item.Replace("-","");
                 var param = builder.Partial(_ssn).Build();
                 var patient = session.List<Patient>(param).Select(s => s.Entity).SingleOrDefault();
                 // A partial match can return a different patient, so an SSN that differs from the
                 // input counts as not found and is only logged.
-                if (patient == null || patient.SocialSecurityNumber != item)
+                if (patient == null || patient.SocialSecurityNumber != _ssn)
                 {
                     var logger = new TorsatraLogger("ListPatientBySsnCommand");
                     logger.LogFormat(TorsatraLogger.Level.ERROR,"Patient with ssn {0} was not found", item);

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Linq;
+using Mdws2ORM;
+using Mdws2ORM.Core;
+using Mdws2ORM.DdrQueries.Commands;
+using Mdws2ORM.QuerySvcService;
+using TORSATRA.VistaIntegration.Data;
+using TORSATRA.VistaIntegration.Exceptions;
+using TORSATRA.VistaIntegration.Mdws;
+using TORSATRA.VistaIntegration.VistA;
+using Xunit;
+
+namespace TORSATRA.Tests.Mdws
+{
+    [Collection("Hosts")]
+    public class MdwsVistAQueryTests
+    {
+        private static readonly VistASite Site = new VistASite("1", "STANDIN", "500", TimeZoneInfo.Utc, ConfigurationManager.AppSettings["MdwsEndpoint"]);
+
+        private static IVistASession Open(VistASite site)
+        {
+            var session = new MdwsVistASessionFactory().MakeVistASession(site);
+            session.Open(new VistAConnectionInfo(null, null, null));
+            return session;
+        }
+
+        private static List<T> ReadAll<T>(Func<IList<T>> nextPage)
+        {
+            var all = new List<T>();
+            for (var page = nextPage(); page != null; page = nextPage())
+                all.AddRange(page);
+            return all;
+        }
+
+        [Fact]
+        public void ReadsWardsBedsPatientsAndMovementsOfAPeriodPageByPage()
+        {
+            using (var session = Open(Site))
+            {
+                var query = session.MakeQuery();
+                query.BulkCount = 2;
+
+                Assert.Equal(new[] { "3 NORTH", "3 SOUTH", "ICU" }, ReadAll(query.GetWardLocations).Select(w => w.Name));
+                var beds = ReadAll(query.GetRoomBeds);
+                Assert.Equal(new[] { "301-A", "301-B", "302-A", "ICU-1", "ICU-2" }, beds.Select(b => b.Name));
+                Assert.Equal(new[] { "3 NORTH", "3 SOUTH" }, beds[2].Wards.Select(w => w.Name));
+
+                var patients = ReadAll(() => query.GetPatients(new DateTime(2024, 1, 11), new DateTime(2024, 1, 17)));
+                Assert.Equal(new[] { "PATIENT,TWO", "PATIENT,THREE" }, patients.Select(p => p.Name));
+                Assert.Equal("PROVIDER,ONE", patients[1].AttendingPhysician.Name);
+
+                var movements = ReadAll(() => query.GetPatientMovements(new DateTime(2024, 1, 15), new DateTime(2024, 1, 17)));
+                Assert.Equal(new[] { "1", "2", "3", "4" }, movements.Select(m => m.IEN));
+                var transfer = movements[2];
+                Assert.Equal(new DateTime(2024, 1, 16, 8, 0, 0), transfer.DateTime);
+                Assert.Equal("3 SOUTH", transfer.Ward.Name);
+                Assert.Equal("302-A", transfer.Bed.Name);
+                Assert.Equal(new[] { "3 NORTH", "3 SOUTH" }, transfer.Bed.Wards.Select(w => w.Name));
+            }
+        }
+
+        [Fact]
+        public void OnlyTheSitesTheServiceHoldsOpenAndSsnsAreFoundWithDashes()
+        {
+            var e = Assert.Throws<VistAConnectionException>(() => Open(new VistASite("2", "OTHER", "999", TimeZoneInfo.Utc, null)));
+            Assert.Equal("Site 999 is not in the site table", e.InnerException.Message);
+
+            using (var session = Open(Site))
+                Assert.Equal("PATIENT,TWO", session.MakeQuery().GetPatients(new[] { "666-00-0002" }).Single().Name);
+        }
+
+        private class RecordingClient : QuerySvcSoap
+        {
+            public string Fields;
+
+            public UserTO visitSite(string pwd, string sitecode, string mySitecode, string myName, string myDUZ, string mySSN, string context) { return null; }
+
+            public TaggedTextArray disconnect() { return null; }
+
+            public TextArray ddrLister(string file, string iens, string fields, string flags, string maxrex, string from, string part, string xref, string screen, string identifier)
+            {
+                Fields = fields;
+                return new TextArray { text = new string[0] };
+            }
+        }
+
+        [Fact]
+        public void AnIdentifierReplacesOnlyItsOwnFieldInTheFieldList()
+        {
+            var client = new RecordingClient();
+            var withIdentifier = new ListParamBuilder().Identity("D EN^DDIOL(1)").Build();
+            DdrListerCommand.Execute(client, new QueryParam("405.4", ".01;1001;100", new[] { ".01", "1001", "100" }), withIdentifier, Site);
+            Assert.Equal(".01;1001", client.Fields);
+            DdrListerCommand.Execute(client, new QueryParam("44.001", ".01;2.5;2", new[] { ".01", "2.5", "2" }), withIdentifier, Site);
+            Assert.Equal(".01;2.5", client.Fields);
+        }
+
+        [Theory]
+        [InlineData("3240115.093", 2024, 1, 15, 9, 30, 0)]
+        [InlineData("3240115", 2024, 1, 15, 0, 0, 0)]
+        [InlineData("2991231.235959", 1999, 12, 31, 23, 59, 59)]
+        public void FileManDatesConvertBothWays(string fileManDate, int year, int month, int day, int hour, int minute, int second)
+        {
+            var date = new DateTime(year, month, day, hour, minute, second);
+            Assert.Equal(fileManDate, date.ToInternalFormat());
+            Assert.Equal(date, Converters.ToDateTime(fileManDate));
+        }
+    }
+}

@@ -27,11 +27,12 @@ namespace Mdws2ORM
         public T Get<T>(GetParam param, string iens) where T : class
         {
             iens = iens.EndsWith(",") ? iens : iens + ",";
+            var cached = IsCached<T>();
             object entity;
             lock (cache)
-                if (IsCached<T>() && cache.TryGetValue(Key<T>(iens), out entity))
+                if (cached && cache.TryGetValue(Key<T>(iens), out entity))
                     return (T)entity;
-            return Read(param, iens, Map<T>(), IsCached<T>());
+            return Read(param, iens, Map<T>(), cached);
         }
 
         public T Get<T>(GetParam param, string iens, BaseEntityMap<T> map) where T : class

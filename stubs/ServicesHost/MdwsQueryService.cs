@@ -1,8 +1,9 @@
 // Stand-in for the MDWS query service (QuerySvc) of one VistA site; not the real service. It holds
 // the FileMan files and entries of data/mdws-site.xml in memory and answers visitSite, disconnect
 // and ddrLister from them. As MDWS, it keeps the visited site per HTTP session (cookie
-// ASP.NET_SessionId). M code is not evaluated: a screen selects nothing out, and an identifier
-// writes the values of the file's identifier multiple, joined by "~".
+// ASP.NET_SessionId). A field of several values (a multiple) answers them joined by "~". M code is
+// not evaluated: a screen selects nothing out, and an identifier writes the values of the file's
+// identifier multiple.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -27,6 +27,7 @@ namespace ServicesHost
             { typeof(TORSATRA.ServicesWrapper.EVS.IEVSService), dataFolder => new EVSService(dataFolder) },
             { typeof(MinoTia.Security.Authorization.PolicyAdministrationPoint.IAdministrativeFunctions), dataFolder => new PolicyAdministrationService(dataFolder) },
             { typeof(MinoTia.Security.Authentication.IAuthenticationService), dataFolder => new AuthenticationService(dataFolder) },
+            { typeof(Mdws2ORM.QuerySvcService.QuerySvcSoap), dataFolder => new MdwsQueryService(dataFolder) },
         };
 
         public static void Main(string[] args)

@@ -27,7 +27,11 @@ namespace TORSATRA.Tests.Services
             });
             // The host writes a line for each service once it is open.
             for (int i = 0; i < ServicesHost.Program.Services.Count; i++)
-                host.StandardOutput.ReadLine();
+            {
+                var line = host.StandardOutput.ReadLine();
+                if (line == null || !line.Contains(" at http"))
+                    throw new InvalidOperationException("The stand-in host did not start: " + line);
+            }
         }
 
         public void Dispose()

@@ -802,7 +802,7 @@ namespace TORSATRA.Facade.Implementation
                     sb.ToString());
 
                 // In case the record exists, remove it...
-                if (config.SectionList.ContainsKey(sb.ToString()))
+                if (config.SectionList != null && config.SectionList.ContainsKey(sb.ToString()))
                 {
                     config.SectionList.Remove(sb.ToString());
 
@@ -2020,10 +2020,8 @@ namespace TORSATRA.Facade.Implementation
             try
             {
                 var domainId = facilityId.root;
-                // The facility extension is used here without ToUpper, while the readers build the
-                // id with ToUpper, so save and read agree only when the extension is already upper
-                // case.
-                var configId = "FacilitySettings " + facilityId.extension;
+                // The facility extension is upper-cased, as the readers build the id.
+                var configId = "FacilitySettings " + facilityId.extension.ToUpper();
 
                 // Get the configuration for the current domain
                 var config = BMService.TORSATRAFactory.ConfigurationOperationsClientFromWCF.GetApplicationConfiguration(domainId, configId, configId);

@@ -288,7 +288,7 @@ namespace TORSATRA.Authentication
                                                                                             user.Domain);
                             if (otherUser.DefaultFacility != null)
                             {
-                                userProfile.DefaultFacility = otherUser.DefaultFacility;
+                                user.DefaultFacility = userProfile.DefaultFacility = otherUser.DefaultFacility;
                                 break;
                             }
                         }

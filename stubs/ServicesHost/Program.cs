@@ -28,6 +28,7 @@ namespace ServicesHost
             { typeof(MinoTia.Security.Authorization.PolicyAdministrationPoint.IAdministrativeFunctions), dataFolder => new PolicyAdministrationService(dataFolder) },
             { typeof(MinoTia.Security.Authentication.IAuthenticationService), dataFolder => new AuthenticationService(dataFolder) },
             { typeof(Mdws2ORM.QuerySvcService.QuerySvcSoap), dataFolder => new MdwsQueryService(dataFolder) },
+            { typeof(TORSATRA.ServicesWrapper.Proxy.InpatientSoap), dataFolder => new NumiService(dataFolder) },
         };
 
         public static void Main(string[] args)

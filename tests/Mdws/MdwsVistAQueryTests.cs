@@ -26,39 +26,11 @@ namespace TORSATRA.Tests.Mdws
             return session;
         }
 
-        private static List<T> ReadAll<T>(Func<IList<T>> nextPage)
-        {
-            var all = new List<T>();
-            for (var page = nextPage(); page != null; page = nextPage())
-                all.AddRange(page);
-            return all;
-        }
-
         [Fact]
         public void ReadsWardsBedsPatientsAndMovementsOfAPeriodPageByPage()
         {
             using (var session = Open(Site))
-            {
-                var query = session.MakeQuery();
-                query.BulkCount = 2;
-
-                Assert.Equal(new[] { "3 NORTH", "3 SOUTH", "ICU" }, ReadAll(query.GetWardLocations).Select(w => w.Name));
-                var beds = ReadAll(query.GetRoomBeds);
-                Assert.Equal(new[] { "301-A", "301-B", "302-A", "ICU-1", "ICU-2" }, beds.Select(b => b.Name));
-                Assert.Equal(new[] { "3 NORTH", "3 SOUTH" }, beds[2].Wards.Select(w => w.Name));
-
-                var patients = ReadAll(() => query.GetPatients(new DateTime(2024, 1, 11), new DateTime(2024, 1, 17)));
-                Assert.Equal(new[] { "PATIENT,TWO", "PATIENT,THREE" }, patients.Select(p => p.Name));
-                Assert.Equal("PROVIDER,ONE", patients[1].AttendingPhysician.Name);
-
-                var movements = ReadAll(() => query.GetPatientMovements(new DateTime(2024, 1, 15), new DateTime(2024, 1, 17)));
-                Assert.Equal(new[] { "1", "2", "3", "4" }, movements.Select(m => m.IEN));
-                var transfer = movements[2];
-                Assert.Equal(new DateTime(2024, 1, 16, 8, 0, 0), transfer.DateTime);
-                Assert.Equal("3 SOUTH", transfer.Ward.Name);
-                Assert.Equal("302-A", transfer.Bed.Name);
-                Assert.Equal(new[] { "3 NORTH", "3 SOUTH" }, transfer.Bed.Wards.Select(w => w.Name));
-            }
+                VistAQueryJob.ReadsWardsBedsPatientsAndMovementsOfAPeriodPageByPage(session.MakeQuery());
         }
 
         [Fact]

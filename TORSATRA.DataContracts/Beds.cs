@@ -187,6 +187,20 @@ namespace TORSATRA.DataContracts
         public string WaitingListInfo { get; set; }
     }
 
+    /// <summary>A bed board icon; FacilityId is null for the icons every facility uses.</summary>
+    public class IconInfo
+    {
+        public int IconId { get; set; }
+
+        public string Code { get; set; }
+
+        public string Name { get; set; }
+
+        public bool Active { get; set; }
+
+        public II FacilityId { get; set; }
+    }
+
     /// <summary>How many events of one kind are new, and how many of all kinds.</summary>
     public class NewEvent
     {

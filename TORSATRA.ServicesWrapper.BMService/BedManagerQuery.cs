@@ -7,7 +7,7 @@ using TORSATRA.Utils;
 
 namespace TORSATRA.ServicesWrapper.BMService
 {
-    /// <summary>The bed manager's query service: reads of beds, admissions, transfers, staff and job logs.</summary>
+    /// <summary>The bed manager's query service: reads of beds, admissions, transfers, staff, icons and job logs.</summary>
     [ServiceContract]
     public interface IBedManagerQueryService
     {
@@ -70,6 +70,15 @@ namespace TORSATRA.ServicesWrapper.BMService
 
         [OperationContract]
         Act GetLastAct(II patientId, ActType actType, II vistaSiteId);
+
+        [OperationContract]
+        IconInfo GetIconByCode(string code);
+
+        [OperationContract]
+        List<IconInfo> GetIconsByCodes(List<string> codes);
+
+        [OperationContract]
+        List<IconInfo> GetAllIconsByFacility(Guid facilityId);
 
         [OperationContract]
         List<II> FilterUpdatingPatients(II vistaSiteId);
@@ -191,6 +200,21 @@ namespace TORSATRA.ServicesWrapper.BMService
         public Act GetLastAct(II patientId, ActType actType, II vistaSiteId)
         {
             return base.Channel.GetLastAct(patientId, actType, vistaSiteId);
+        }
+
+        public IconInfo GetIconByCode(string code)
+        {
+            return base.Channel.GetIconByCode(code);
+        }
+
+        public List<IconInfo> GetIconsByCodes(List<string> codes)
+        {
+            return base.Channel.GetIconsByCodes(codes);
+        }
+
+        public List<IconInfo> GetAllIconsByFacility(Guid facilityId)
+        {
+            return base.Channel.GetAllIconsByFacility(facilityId);
         }
 
         public List<II> FilterUpdatingPatients(II vistaSiteId)

@@ -54,6 +54,15 @@ namespace ServicesHost
             // first requests wait seconds for the pool to grow, and the process's other work with them.
             // The higher minimum takes effect once the pool has run some work.
             ThreadPool.SetMinThreads(64, 64);
+            // The mail server, on the SmtpHost that the programs send through (port 25 needs root).
+            try
+            {
+                SmtpSink.Start(ConfigurationManager.AppSettings["SmtpHost"], 25, Path.Combine(dataFolder, "mail"));
+            }
+            catch (System.Net.Sockets.SocketException e)
+            {
+                Console.Error.WriteLine("SMTP sink not started: " + e.Message);
+            }
             var warmUp = System.Diagnostics.Stopwatch.StartNew();
             while (warmUp.ElapsedMilliseconds < 500)
                 System.Threading.Tasks.Parallel.For(0, 64, i => Thread.Sleep(1));

@@ -7,7 +7,7 @@ using TORSATRA.Utils;
 
 namespace TORSATRA.ServicesWrapper.BMService
 {
-    /// <summary>The bed manager's query service: reads of beds, admissions, transfers, staff, icons and job logs.</summary>
+    /// <summary>The bed manager's query service: reads of beds, admissions, transfers, staff and job logs.</summary>
     [ServiceContract]
     public interface IBedManagerQueryService
     {
@@ -31,6 +31,9 @@ namespace TORSATRA.ServicesWrapper.BMService
 
         [OperationContract]
         List<IconAssociation> FilterBedIconAssociation(string bedIds, Guid facilityId);
+
+        [OperationContract]
+        List<IconInfo> GetIcons();
 
         [OperationContract]
         List<BedInfo> FilterBedOccupancy(string wardList, II facilityId);
@@ -70,15 +73,6 @@ namespace TORSATRA.ServicesWrapper.BMService
 
         [OperationContract]
         Act GetLastAct(II patientId, ActType actType, II vistaSiteId);
-
-        [OperationContract]
-        IconInfo GetIconByCode(string code);
-
-        [OperationContract]
-        List<IconInfo> GetIconsByCodes(List<string> codes);
-
-        [OperationContract]
-        List<IconInfo> GetAllIconsByFacility(Guid facilityId);
 
         [OperationContract]
         List<II> FilterUpdatingPatients(II vistaSiteId);
@@ -135,6 +129,11 @@ namespace TORSATRA.ServicesWrapper.BMService
         public List<IconAssociation> FilterBedIconAssociation(string bedIds, Guid facilityId)
         {
             return base.Channel.FilterBedIconAssociation(bedIds, facilityId);
+        }
+
+        public List<IconInfo> GetIcons()
+        {
+            return base.Channel.GetIcons();
         }
 
         public List<BedInfo> FilterBedOccupancy(string wardList, II facilityId)
@@ -200,21 +199,6 @@ namespace TORSATRA.ServicesWrapper.BMService
         public Act GetLastAct(II patientId, ActType actType, II vistaSiteId)
         {
             return base.Channel.GetLastAct(patientId, actType, vistaSiteId);
-        }
-
-        public IconInfo GetIconByCode(string code)
-        {
-            return base.Channel.GetIconByCode(code);
-        }
-
-        public List<IconInfo> GetIconsByCodes(List<string> codes)
-        {
-            return base.Channel.GetIconsByCodes(codes);
-        }
-
-        public List<IconInfo> GetAllIconsByFacility(Guid facilityId)
-        {
-            return base.Channel.GetAllIconsByFacility(facilityId);
         }
 
         public List<II> FilterUpdatingPatients(II vistaSiteId)

@@ -135,9 +135,9 @@ namespace ServicesHost
                         {
                             BedId = bed.Id,
                             IconFlagIdsOfBed = store.IconIds(bed.Id, null, i => i.FacilityId == null),
-                            IconFlagFacilityIdsOfBed = store.IconIds(bed.Id, null, i => BedManagerStore.Is(i.FacilityId, facilityId)),
+                            IconFlagFacilityIdsOfBed = store.IconIds(bed.Id, null, i => i.FacilityId == facilityId),
                             IconFlagIdsOfPatient = store.IconIds(null, patientId, i => i.FacilityId == null),
-                            IconFlagFacilityIdsOfPatient = store.IconIds(null, patientId, i => BedManagerStore.Is(i.FacilityId, facilityId)),
+                            IconFlagFacilityIdsOfPatient = store.IconIds(null, patientId, i => i.FacilityId == facilityId),
                             WaitingListPatientId = item != null ? item.PatientId : null,
                             WaitingListInfo = item != null ? WaitingListInfo : null
                         });
@@ -186,9 +186,9 @@ namespace ServicesHost
                             DischargeStatus = stay != null ? stay.Admission.ExpectedExit : null,
                             DischargeDate = stay != null ? stay.Admission.ExpectedExitDate : null,
                             IconFlagIdsOfBed = store.IconIds(bed.Id, null, i => i.FacilityId == null),
-                            IconFlagFacilityIdsOfBed = store.IconIds(bed.Id, null, i => Equals(i.FacilityId, facilityId)),
+                            IconFlagFacilityIdsOfBed = store.IconIds(bed.Id, null, i => i.FacilityId != null && BedManagerStore.Is(facilityId, i.FacilityId.Value)),
                             IconFlagIdsOfPatient = store.IconIds(null, patientId, i => i.FacilityId == null),
-                            IconFlagFacilityIdsOfPatient = store.IconIds(null, patientId, i => Equals(i.FacilityId, facilityId))
+                            IconFlagFacilityIdsOfPatient = store.IconIds(null, patientId, i => i.FacilityId != null && BedManagerStore.Is(facilityId, i.FacilityId.Value))
                         });
                 }
                 return result;
@@ -330,23 +330,10 @@ namespace ServicesHost
             }
         }
 
-        public IconInfo GetIconByCode(string code)
+        public List<IconInfo> GetIcons()
         {
             lock (store)
-                return store.Icons.FirstOrDefault(i => string.Equals(i.Code, code, StringComparison.OrdinalIgnoreCase));
-        }
-
-        public List<IconInfo> GetIconsByCodes(List<string> codes)
-        {
-            lock (store)
-                return store.Icons.Where(i => codes.Contains(i.Code, StringComparer.OrdinalIgnoreCase)).ToList();
-        }
-
-        /// <summary>The icons of every facility and those of the given one.</summary>
-        public List<IconInfo> GetAllIconsByFacility(Guid facilityId)
-        {
-            lock (store)
-                return store.Icons.Where(i => i.FacilityId == null || BedManagerStore.Is(i.FacilityId, facilityId)).ToList();
+                return store.Icons.ToList();
         }
 
         public List<II> FilterUpdatingPatients(II vistaSiteId)

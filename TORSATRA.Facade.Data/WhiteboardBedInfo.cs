@@ -37,7 +37,7 @@ namespace TORSATRA.Facade.Data
                         ? bed.PatientFirstName + " " + (ssn.Length > 4 ? ssn.Substring(ssn.Length - 4) : ssn)
                         : bed.PatientLastName + ", " + bed.PatientFirstName;
                     if (colorMode == "Blue/Pink")
-                        row.GenderColor = bed.PatientGender == "M" ? "Blue" : bed.PatientGender == "F" ? "Pink" : null;
+                        row.GenderColor = bed.PatientGender == "Male" ? "Blue" : bed.PatientGender == "Female" ? "Pink" : null;
                 }
                 if (staffMode == "Staff and Attending" && !string.IsNullOrEmpty(bed.Provider))
                     row.Staff = string.IsNullOrEmpty(row.Staff) ? bed.Provider : row.Staff + " / " + bed.Provider;

@@ -42,9 +42,10 @@ namespace TORSATRA.Facade.Translators
             };
         }
 
+        /// <summary>The patient's act, or null when the patient has none of that type.</summary>
         public static Act ToFacadeContract(this DC.Act dc)
         {
-            return new Act { Id = dc.Id, Ien = dc.Ien, EventDate = dc.EventDate };
+            return dc == null ? null : new Act { Id = dc.Id, Ien = dc.Ien, EventDate = dc.EventDate };
         }
 
         /// <summary>An evacuation patient; the patient holds only its id until the caller finds it.</summary>

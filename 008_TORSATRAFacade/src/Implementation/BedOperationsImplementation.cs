@@ -1434,7 +1434,7 @@ namespace TORSATRA.Facade.Implementation
                 fileName.Append(string.Format("{0:F}", facilityDate).Replace(':', '.'));
                 fileName.Append(").doc");
 
-                string newWhiteboardPath = System.Web.HttpUtility.UrlPathEncode(division.WhiteboardReportPath);
+                string newWhiteboardPath = division.WhiteboardReportPath;
 
                 // check if the LOB for the ward group has a folder created for their whiteboard report
                 try
@@ -1710,11 +1710,9 @@ namespace TORSATRA.Facade.Implementation
                     FacilitySettings fs;
                     List<EMSNotification> emsnList;
                     string emailFrom;
-                    // emailToField is never reset between facilities, so later facilities also
-                    // mail the recipients gathered for earlier ones, and a recipient can appear
-                    // more than once.
                     foreach (Facility facility in facilityList)
                     {
+                        emailToField = string.Empty;
                         fs = FacadeManager.ConfigurationInterface.GetFacilitySettings(facility.Id);                                                
                         emsnList = FacadeManager.ConfigurationInterface.GetEMSNotifications(orgOID, facility.Id);
                         emailFrom = fs.EMSMailSender;
@@ -1784,14 +1782,13 @@ namespace TORSATRA.Facade.Implementation
                             }
 
                             // The requested date is taken as UTC and converted to the site's time
-                            // zone. Without one, the current UTC time is used. Note that the
-                            // format uses a 12-hour clock with no AM/PM.
+                            // zone. Without one, the current UTC time is used.
                             DateTime dateRequired = bedClean.RequestedDate.HasValue ? DateTime.SpecifyKind(bedClean.RequestedDate.Value, DateTimeKind.Unspecified) : DateTime.UtcNow ;
 
                             string emailText = string.Format(emailBody, 
                                                         bed.Name,
                                                         wards != null && wards.Count > 0 ? string.Join("; ",wards.Select(w => w.Name)): string.Empty, 
-                                                        TimeZoneInfo.ConvertTimeFromUtc(dateRequired, vistaTimeZone).ToString("MM/dd/yy hh:mm"),
+                                                        TimeZoneInfo.ConvertTimeFromUtc(dateRequired, vistaTimeZone).ToString("MM/dd/yy HH:mm"),
                                                         isIsol,
                                                         bedClean.CompletedBy);
 

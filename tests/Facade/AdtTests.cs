@@ -15,7 +15,7 @@ namespace TORSATRA.Tests.Facade
     /// <summary>
     /// Admissions, discharges and transfers at Springfield (stand-in data): Brown waits for
     /// 3N-101-B and for a transfer from Springfield Clinic, Smith (in house) waits too; Jones came
-    /// from Shelbyville and was discharged.
+    /// from the clinic and was discharged.
     /// </summary>
     [Collection("Services")]
     public class AdtTests
@@ -79,8 +79,8 @@ namespace TORSATRA.Tests.Facade
                 var standard = FacadeManager.ADTInterface.GetPatientsInCommunityHospitalsStandardView(true, "1", "1", medicine, true, DateTime.UtcNow).Single();
                 Assert.Equal(new[] { "Brown, Ann", "2222", "CST" }, new[] { standard.PatientName, standard.SSN, standard.FacilityTimeZoneCode });
                 var disposed = FacadeManager.ADTInterface.GetPatientsInCommunityHospitalsDateView(false, "1", "1", medicine, false, new DateTime(2024, 1, 1)).Single();
-                Assert.Equal(new object[] { "Jones, Mary", "Shelbyville Medical Center", "Springfield Medical Center", "EST", new DateTime(2024, 1, 2, 9, 0, 0) },
-                    new object[] { disposed.PatientName, disposed.FacilityFrom.Name, disposed.FacilityTo.Name, disposed.FacilityToTimeZoneCode, disposed.DispositionDate });
+                Assert.Equal(new object[] { "Jones, Mary", "Springfield Clinic", "CST", "Springfield Medical Center", "EST", new DateTime(2024, 1, 2, 9, 0, 0) },
+                    new object[] { disposed.PatientName, disposed.FacilityFrom.Name, disposed.FacilityFromTimeZoneCode, disposed.FacilityTo.Name, disposed.FacilityToTimeZoneCode, disposed.DispositionDate });
 
                 var transfer = FacadeManager.ADTInterface.GetTransferById(Id("a7000000", 1), null);
                 Assert.Equal(new[] { "Springfield Clinic", "Springfield Medical Center", "Brown" }, new[] { transfer.FacilityFrom.Name, transfer.FacilityTo.Name, transfer.Patient.LastName });

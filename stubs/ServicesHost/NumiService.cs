@@ -23,6 +23,8 @@ namespace ServicesHost
         public GetLevelOfCareBySiteResponse GetLevelOfCareBySite(GetLevelOfCareBySiteRequest request)
         {
             var id = request.ExchangeAuthentication == null ? Guid.Empty : request.ExchangeAuthentication.AuthenticationID;
+            if (id == Guid.Empty)
+                id = AuthenticationIdOfHeader();
             if (!numi.Elements("Client").Any(c => (Guid)c.Attribute("AuthenticationID") == id))
                 return new GetLevelOfCareBySiteResponse(new ExchangeItem { Message = "The authentication id " + id + " is not known." });
 
@@ -36,6 +38,22 @@ namespace ServicesHost
                     AssignmentDate = (DateTime?)r.Attribute("AssignmentDate")
                 })).ToArray();
             return new GetLevelOfCareBySiteResponse(new ExchangeItem { LevelOfCareArray = records });
+        }
+
+        /// <summary>
+        /// Mono's WCF client writes message headers with the data contract serializer (the
+        /// generated class's field names) even under XmlSerializerFormat, so the id is read from
+        /// the header as it arrived.
+        /// </summary>
+        private static Guid AuthenticationIdOfHeader()
+        {
+            var headers = OperationContext.Current.IncomingMessageHeaders;
+            int index = headers.FindHeader("ExchangeAuthentication", "http://NumiExchange/");
+            if (index < 0)
+                return Guid.Empty;
+            var header = XElement.Load(headers.GetReaderAtHeader(index));
+            var id = header.Elements().FirstOrDefault(e => e.Name.LocalName == "AuthenticationID" || e.Name.LocalName == "authenticationIDField");
+            return id == null ? Guid.Empty : new Guid(id.Value);
         }
     }
 }

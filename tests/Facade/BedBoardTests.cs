@@ -53,8 +53,10 @@ namespace TORSATRA.Tests.Facade
                 var beds = FacadeManager.BedInterface.GetBedOccupancy(MainWards, Main, SpringfieldFacility, null, true, null);
                 Assert.Equal(new[] { SmithBed, FreeBed, OutOfServiceBed }, beds.Select(b => b.BedId));
                 var smith = beds[0];
-                Assert.Equal(new object[] { "3 NORTH", "Smith", "Male", "S6789", "RN Adams", "House, Gregory", "ACUTE", "ANTIC_DISCH" },
-                    new object[] { smith.WardName, smith.PatientLastName, smith.PatientGender, smith.PT, smith.StaffName, smith.Provider, smith.LevelOfCareCode, smith.DischargeStatusCode });
+                // The level of care is the seed's, or the one the Numi job saved.
+                Assert.Contains(smith.LevelOfCareCode, new[] { "ACUTE", "2" });
+                Assert.Equal(new object[] { "3 NORTH", "Smith", "Male", "S6789", "RN Adams", "House, Gregory", "ANTIC_DISCH" },
+                    new object[] { smith.WardName, smith.PatientLastName, smith.PatientGender, smith.PT, smith.StaffName, smith.Provider, smith.DischargeStatusCode });
                 Assert.Equal(new DateTime(2024, 1, 20, 10, 0, 0), smith.DischargeDate);
                 Assert.Equal("Waiting: Brown", beds[1].WaitingListInfo);
                 Assert.Contains(1, beds[1].IconFlagIdsOfBedList);

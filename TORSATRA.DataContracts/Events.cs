@@ -3,8 +3,20 @@ using MinoTia.HL7.ITS;
 
 namespace TORSATRA.DataContracts
 {
+    /// <summary>
+    /// The acts that the VistA integration writes from a site's patient movements: each has the
+    /// IEN of its movement, and the later ones the IEN of their admission's movement.
+    /// </summary>
     public class AdmissionEvent
     {
+        public II Id { get; set; }
+
+        public string Ien { get; set; }
+
+        public II PatientId { get; set; }
+
+        public II VistaSiteId { get; set; }
+
         public II WardId { get; set; }
 
         public II BedId { get; set; }
@@ -18,6 +30,14 @@ namespace TORSATRA.DataContracts
 
     public class MovementEvent
     {
+        public II Id { get; set; }
+
+        public string Ien { get; set; }
+
+        public II VistaSiteId { get; set; }
+
+        public string AdmissionIen { get; set; }
+
         public II AdmissionId { get; set; }
 
         public II WardId { get; set; }
@@ -33,6 +53,16 @@ namespace TORSATRA.DataContracts
 
     public class DischargeEvent
     {
+        public II Id { get; set; }
+
+        public string Ien { get; set; }
+
+        public II VistaSiteId { get; set; }
+
+        public string AdmissionIen { get; set; }
+
+        public II AdmissionId { get; set; }
+
         public DateTime DischargedDate { get; set; }
 
         public DateTime EnteredDate { get; set; }
@@ -42,6 +72,16 @@ namespace TORSATRA.DataContracts
 
     public class SpecialtyTransfer
     {
+        public II Id { get; set; }
+
+        public string Ien { get; set; }
+
+        public II VistaSiteId { get; set; }
+
+        public string AdmissionIen { get; set; }
+
+        public II AdmissionId { get; set; }
+
         public DateTime DateTime { get; set; }
 
         public CD TypeOfMovement { get; set; }
@@ -65,6 +105,34 @@ namespace TORSATRA.DataContracts
         public DateTime EnteredDate { get; set; }
 
         public string Ien { get; set; }
+    }
+
+    /// <summary>A patient's appointment in a clinic (a hospital location of the VistA site).</summary>
+    public class AppointmentEvent
+    {
+        public II Id { get; set; }
+
+        public II PatientId { get; set; }
+
+        public II ClinicId { get; set; }
+
+        public II VistaSiteId { get; set; }
+
+        public DateTime AppointmentDate { get; set; }
+    }
+
+    /// <summary>An admission reserved for a patient at a VistA site (its VistA IEN).</summary>
+    public class ScheduledAdmissionEvent
+    {
+        public II Id { get; set; }
+
+        public string Ien { get; set; }
+
+        public II PatientId { get; set; }
+
+        public II VistaSiteId { get; set; }
+
+        public DateTime? ReservationDate { get; set; }
     }
 
     /// <summary>A stored patient movement by its VistA IEN, for reconciliation with the site.</summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 using MinoTia.HL7.ITS;
 
@@ -10,6 +11,10 @@ namespace TORSATRA.DataContracts
         public II Id { get; set; }
 
         public string Ien { get; set; }
+
+        public II VistaSiteId { get; set; }
+
+        public DateTime OrderedDate { get; set; }
     }
 
     public class AdmissionOrder : Order

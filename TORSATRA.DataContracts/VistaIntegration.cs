@@ -48,4 +48,12 @@ namespace TORSATRA.DataContracts
         /// <summary>Consecutive failures of the import.</summary>
         public int CounterFailed { get; set; }
     }
+
+    /// <summary>An entry of a VistA file that an import pass reads: the file's short name ("PM", "OR") and the entry's IEN.</summary>
+    public class VistaIntegrationLog
+    {
+        public string File { get; set; }
+
+        public string Ien { get; set; }
+    }
 }

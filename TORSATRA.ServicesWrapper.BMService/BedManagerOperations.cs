@@ -134,6 +134,15 @@ namespace TORSATRA.ServicesWrapper.BMService
 
         [OperationContract]
         void SaveLevelOfCare(LevelOfCareData levelOfCare);
+
+        [OperationContract]
+        void InsertWaitingListItem(WaitingListItem waitingListItem);
+
+        [OperationContract]
+        void InsertAppointmentEvent(AppointmentEvent appointmentEvent);
+
+        [OperationContract]
+        void InsertScheduledAdmissionEvent(ScheduledAdmissionEvent scheduledAdmissionEvent);
     }
 
     public partial class BedManagerOperationsClient : ClientBase<IBedManagerOperationsService>, IBedManagerOperationsService
@@ -340,6 +349,21 @@ namespace TORSATRA.ServicesWrapper.BMService
         public void SaveLevelOfCare(LevelOfCareData levelOfCare)
         {
             base.Channel.SaveLevelOfCare(levelOfCare);
+        }
+
+        public void InsertWaitingListItem(WaitingListItem waitingListItem)
+        {
+            base.Channel.InsertWaitingListItem(waitingListItem);
+        }
+
+        public void InsertAppointmentEvent(AppointmentEvent appointmentEvent)
+        {
+            base.Channel.InsertAppointmentEvent(appointmentEvent);
+        }
+
+        public void InsertScheduledAdmissionEvent(ScheduledAdmissionEvent scheduledAdmissionEvent)
+        {
+            base.Channel.InsertScheduledAdmissionEvent(scheduledAdmissionEvent);
         }
     }
 }

@@ -80,7 +80,8 @@ namespace TORSATRA.ServicesWrapper.BMService
                     return (T)client;
                 if (client != null)
                     client.Abort();
-                clients[name] = client = create();
+                lock (TORSATRA.Utils.ProxyManager.ClientCreationLock)
+                    clients[name] = client = create();
                 return (T)client;
             }
         }

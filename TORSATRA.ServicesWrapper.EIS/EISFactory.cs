@@ -26,7 +26,9 @@ namespace TORSATRA.ServicesWrapper.EIS
 
         internal static EISServiceClient CreateClient(bool forwardSession)
         {
-            var client = new EISServiceClient("EIS");
+            EISServiceClient client;
+            lock (TORSATRA.Utils.ProxyManager.ClientCreationLock)
+                client = new EISServiceClient("EIS");
             if (forwardSession)
                 client.Endpoint.Behaviors.Add(new HttpSessionEndpointBehavior());
             return client;

@@ -56,5 +56,25 @@ namespace TORSATRA.ServicesWrapper.EIS
         {
             return Channel.GetMedicalPersonsByIds(personIds);
         }
+
+        public void InsertPlace(Place place)
+        {
+            Channel.InsertPlace(place);
+        }
+
+        public void InsertPatient(Patient patient)
+        {
+            Channel.InsertPatient(patient);
+        }
+
+        public void UpdatePatient(Patient patient)
+        {
+            Channel.UpdatePatient(patient);
+        }
+
+        public Patient GetPatientByIen(string ien, string vistaSiteName)
+        {
+            return Channel.GetPatientByIen(ien, vistaSiteName);
+        }
     }
 }

@@ -94,6 +94,18 @@ namespace TORSATRA.ServicesWrapper.EIS
             Client.UpdateBed(bed);
             Cache.CacheBed(bed.Id);
         }
+
+        public void InsertPlace(Place place)
+        {
+            Client.InsertPlace(place);
+            EISCache cache = Cache;
+            if (place is Bed)
+                cache.CacheBed(place.Id);
+            else if (place is Ward)
+                cache.CacheWard(place.Id);
+            else if (place is HospitalLocation)
+                cache.CacheHospitalLocation(place.Id);
+        }
         #endregion
 
         #region Places
@@ -208,6 +220,21 @@ namespace TORSATRA.ServicesWrapper.EIS
         public IList<Person> GetMedicalPersonsByIds(List<II> personIds)
         {
             return Client.GetMedicalPersonsByIds(personIds);
+        }
+
+        public void InsertPatient(Patient patient)
+        {
+            Client.InsertPatient(patient);
+        }
+
+        public void UpdatePatient(Patient patient)
+        {
+            Client.UpdatePatient(patient);
+        }
+
+        public Patient GetPatientByIen(string ien, string vistaSiteName)
+        {
+            return Client.GetPatientByIen(ien, vistaSiteName);
         }
         #endregion
     }

@@ -38,5 +38,19 @@ namespace TORSATRA.ServicesWrapper.EIS
 
         [OperationContract]
         List<Person> GetMedicalPersonsByIds(List<II> personIds);
+
+        /// <summary>Adds a place that has its id already.</summary>
+        [OperationContract]
+        void InsertPlace(Place place);
+
+        [OperationContract]
+        void InsertPatient(Patient patient);
+
+        [OperationContract]
+        void UpdatePatient(Patient patient);
+
+        /// <summary>The patient with this IEN at the named site, or null.</summary>
+        [OperationContract]
+        Patient GetPatientByIen(string ien, string vistaSiteName);
     }
 }

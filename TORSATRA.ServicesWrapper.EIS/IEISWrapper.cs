@@ -34,6 +34,9 @@ namespace TORSATRA.ServicesWrapper.EIS
 
         /// <summary>Saves the bed in the service and refreshes it in the cache.</summary>
         void UpdateBed(Bed bed);
+
+        /// <summary>Adds a bed, ward or hospital location that has its id already, and caches it.</summary>
+        void InsertPlace(Place place);
         #endregion
 
         #region Places
@@ -83,6 +86,13 @@ namespace TORSATRA.ServicesWrapper.EIS
         Patient GetPatientBySsn(II ssn, string vistaSiteName = null);
 
         IList<Person> GetMedicalPersonsByIds(List<II> personIds);
+
+        void InsertPatient(Patient patient);
+
+        void UpdatePatient(Patient patient);
+
+        /// <summary>Null when no patient has this IEN at the site.</summary>
+        Patient GetPatientByIen(string ien, string vistaSiteName);
         #endregion
     }
 }

@@ -25,7 +25,9 @@ namespace TORSATRA.ServicesWrapper.EVS
 
         internal static EVSServiceClient CreateClient(bool forwardSession)
         {
-            var client = new EVSServiceClient("EVS");
+            EVSServiceClient client;
+            lock (TORSATRA.Utils.ProxyManager.ClientCreationLock)
+                client = new EVSServiceClient("EVS");
             if (forwardSession)
                 client.Endpoint.Behaviors.Add(new HttpSessionEndpointBehavior());
             return client;

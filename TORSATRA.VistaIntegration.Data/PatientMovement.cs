@@ -10,6 +10,8 @@ namespace TORSATRA.VistaIntegration.Data
         public DateTime? EnteredOnDateTime { get; set; }
         /// <summary>The MAS movement transaction type ("1" admission, "2" transfer, "3" discharge, "6" specialty transfer ...).</summary>
         public string TransactionTypeId { get; set; }
+        public string PatientIen { get; set; }
+        public string TypeOfMovementIen { get; set; }
         public string CurrentAdmissionIen { get; set; }
         public string WardLocationId { get; set; }
         public string RoomBedId { get; set; }

@@ -7,6 +7,7 @@ using System.Configuration;
 using TORSATRA.DataContracts;
 using TORSATRA.VistaIntegration.Data;
 using TORSATRA.VistaIntegration.Commands;
+using VistASite = TORSATRA.VistaIntegration.Data.VistASite;
 
 namespace TORSATRA.VistaIntegration
 {

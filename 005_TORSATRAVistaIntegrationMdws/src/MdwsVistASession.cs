@@ -172,7 +172,8 @@ namespace TORSATRA.VistaIntegration.Mdws
         {
             // A fresh client is built on every attempt, so a retry after a failed open does not
             // reuse the earlier proxy.
-            _client = new QuerySvcSoapClient();
+            lock (TORSATRA.Utils.ProxyManager.ClientCreationLock)
+                _client = new QuerySvcSoapClient();
             if (!string.IsNullOrEmpty(VistASite.MdwsEndpointUrl))
             {
                 var url = new Uri(VistASite.MdwsEndpointUrl);

@@ -13,7 +13,7 @@ using TORSATRA.Utils;
 namespace ServicesHost
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, IncludeExceptionDetailInFaults = true)]
-    public class BedManagerOperationsService : IBedManagerOperationsService
+    public partial class BedManagerOperationsService : IBedManagerOperationsService
     {
         private readonly BedManagerStore store;
 
@@ -161,96 +161,6 @@ namespace ServicesHost
                 store.VistaOperations.RemoveAll(o => o.VistaSiteId == vistaOperation.VistaSiteId && o.DataType == vistaOperation.DataType);
                 store.VistaOperations.Add(vistaOperation);
             }
-        }
-
-        public AdmissionEvent GetAdmissionEvent(II admissionId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public void UpdateAdmissionEvent(AdmissionEvent admissionEvent)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public MovementEvent GetMovementEvent(II movementId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public void UpdateMovementEvent(MovementEvent movementEvent)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public DischargeEvent GetDischargeEvent(II dischargeId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public void UpdateDischargeEvent(DischargeEvent dischargeEvent)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public SpecialtyTransfer GetSpecialtyTransfer(II specialtyTransferId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public void UpdateSpecialtyTransfer(SpecialtyTransfer specialtyTransfer)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public void CreateBedSwitch(BedSwitch bedSwitch)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public AdmissionOrder GetAdmissionOrder(II orderId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public void UpdateAdmissionOrder(AdmissionOrder order)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public MovementOrder GetMovementOrder(II orderId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public void UpdateMovementOrder(MovementOrder order)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public DischargeOrder GetDischargeOrder(II orderId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public void UpdateDischargeOrder(DischargeOrder order)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public string GetVistaPatientIen(string vistaSiteName)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public void ManageDeletedMovements(string movementIens, II vistaSiteId, string vistaSiteName)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public void UpdateMovementsWithoutBed(string movementsWardsAndBeds, II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
         }
 
         public void SaveLevelOfCare(LevelOfCareData levelOfCare)

@@ -13,7 +13,7 @@ using TORSATRA.Utils;
 namespace ServicesHost
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, IncludeExceptionDetailInFaults = true)]
-    public class BedManagerQueryService : IBedManagerQueryService
+    public partial class BedManagerQueryService : IBedManagerQueryService
     {
         private readonly BedManagerStore store;
 
@@ -77,11 +77,6 @@ namespace ServicesHost
             throw BedManagerStore.NotServed();
         }
 
-        public List<OccupiedBedInfo> GetOccupiedBeds(II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
         public List<BedOccupancyCount> GetPercentageOfOccupancy(string vistaSitesList, string wardsList)
         {
             throw BedManagerStore.NotServed();
@@ -134,31 +129,6 @@ namespace ServicesHost
         }
 
         public Act GetLastAct(II patientId, ActType actType, II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public List<II> FilterUpdatingPatients(II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public List<Order> GetCancelableOrders(II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public List<MovementIen> GetMovementIens(DateTime startDate, DateTime endDate, II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public List<MovementWithoutBed> FilterMovementsWithoutBed(DateTime startDate, DateTime endDate, II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public List<string> GetMissingAdmissions(string admissionIens, II vistaSiteId)
         {
             throw BedManagerStore.NotServed();
         }

@@ -11,7 +11,7 @@ using TORSATRA.DataContracts;
 namespace ServicesHost
 {
     [XmlRoot("BedManager")]
-    public class BedManagerStore
+    public partial class BedManagerStore
     {
         private static readonly Dictionary<string, BedManagerStore> loaded = new Dictionary<string, BedManagerStore>();
 

@@ -1,5 +1,6 @@
 // Stand-in for the enterprise entity service (EIS): keeps the places of the site hierarchy, beds,
-// patients and medical persons of data/EIS.xml in memory and answers the EIS contract from them.
+// patients and medical persons of data/EIS.xml in memory, answers the EIS contract from them and
+// stores the places and patients it is given.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -61,6 +62,34 @@ namespace ServicesHost
         public List<Person> GetMedicalPersonsByIds(List<II> personIds)
         {
             return data.MedicalPersons.Where(p => personIds.Contains(p.Id)).ToList();
+        }
+
+        public void InsertPlace(Place place)
+        {
+            if (data.Places.Contains(place))
+                throw new FaultException("The place " + place.Id.extension + " exists already.");
+            data.Places.Add(place);
+        }
+
+        public void InsertPatient(Patient patient)
+        {
+            if (data.Patients.Any(p => Equals(p.Id, patient.Id)))
+                throw new FaultException("The patient " + patient.Id.extension + " exists already.");
+            data.Patients.Add(patient);
+        }
+
+        public void UpdatePatient(Patient patient)
+        {
+            int index = data.Patients.FindIndex(p => Equals(p.Id, patient.Id));
+            if (index < 0)
+                throw new FaultException("There is no patient " + patient.Id.extension + ".");
+            data.Patients[index] = patient;
+        }
+
+        public Patient GetPatientByIen(string ien, string vistaSiteName)
+        {
+            return data.Patients.Where(p => p.IENList != null && p.IENList.Any(i => string.Equals(i.root, vistaSiteName, System.StringComparison.InvariantCultureIgnoreCase) && i.extension == ien))
+                .Select(p => OfSite(p, vistaSiteName)).FirstOrDefault();
         }
 
         private static II SiteOf(Place place)

@@ -8,6 +8,9 @@ using Xunit;
 
 namespace TORSATRA.Tests.Schedulers
 {
+    // One scheduler serves the process: these tests set its calendars, and so do the service
+    // program's, which run in this collection.
+    [Collection("Services")]
     public class SchedulerManagerTests
     {
         class CountingCommand : BaseCommand

@@ -8,6 +8,7 @@ using TORSATRA.Utils;
 using TORSATRA.VistaIntegration.Operations;
 using TORSATRA.ServicesWrapper.BMService;
 using TORSATRA.VistaWorker2.Writer.Exceptions;
+using VistASite = TORSATRA.VistaIntegration.Data.VistASite;
 
 namespace TORSATRA.VistaIntegration.Audit
 {

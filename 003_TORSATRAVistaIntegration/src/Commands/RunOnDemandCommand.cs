@@ -13,6 +13,7 @@ using TORSATRA.VistaIntegration.Operations;
 using TORSATRA.VistaIntegration.Operations.Concrete;
 using TORSATRA.VistaIntegration.VistA;
 using TORSATRA.VistaWorker2.Writer.Exceptions;
+using VistASite = TORSATRA.VistaIntegration.Data.VistASite;
 
 namespace TORSATRA.VistaIntegration.Commands
 {

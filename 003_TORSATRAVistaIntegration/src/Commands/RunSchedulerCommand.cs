@@ -14,6 +14,7 @@ using TORSATRA.VistaIntegration.Exceptions;
 using TORSATRA.VistaIntegration.Operations;
 using TORSATRA.VistaIntegration.Operations.Concrete;
 using TORSATRA.VistaIntegration.VistA;
+using VistASite = TORSATRA.VistaIntegration.Data.VistASite;
 
 namespace TORSATRA.VistaIntegration.Commands
 {

@@ -10,6 +10,7 @@ using VistASite = TORSATRA.VistaIntegration.FacadeContracts.VistASite;
 using Connection = TORSATRA.VistaIntegration.VistA.VistAConnectionInfo;
 using System;
 using System.Configuration;
+using VistaDataType = TORSATRA.Utils.VistaDataType;
 namespace TORSATRA.VistaIntegration.Dal
 {
     /// <summary>

@@ -22,7 +22,9 @@ namespace TORSATRA.ServicesWrapper.Security
 
         internal static AdministrativeFunctionsClient CreateClient(bool forwardSession)
         {
-            var client = new AdministrativeFunctionsClient("PAP");
+            AdministrativeFunctionsClient client;
+            lock (TORSATRA.Utils.ProxyManager.ClientCreationLock)
+                client = new AdministrativeFunctionsClient("PAP");
             if (forwardSession)
                 client.Endpoint.Behaviors.Add(new HttpSessionEndpointBehavior());
             return client;

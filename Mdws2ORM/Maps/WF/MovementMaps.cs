@@ -15,6 +15,8 @@ namespace Mdws2ORM.Maps.WF
             Ien((e, v) => e.IEN = v);
             DateField(".01", (e, v) => e.DateTime = v.GetValueOrDefault());
             Field(".02", (e, v) => e.TransactionTypeId = v);
+            Field(".03", (e, v) => e.PatientIen = v);
+            Field(".04", (e, v) => e.TypeOfMovementIen = v);
             Field(".06", (e, v) => e.WardLocationId = v);
             Field(".07", (e, v) => e.RoomBedId = v);
             Field(".14", (e, v) => e.CurrentAdmissionIen = v);

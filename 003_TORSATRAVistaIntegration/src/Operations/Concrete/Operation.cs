@@ -22,6 +22,9 @@ using TORSATRA.ServicesWrapper.EIS;
 using TORSATRA.ServicesWrapper.BMService;
 using MinoTia.HL7.DataTypes;
 using Tracing;
+using VistASite = TORSATRA.VistaIntegration.Data.VistASite;
+using OccupiedBedInfo = TORSATRA.Facade.Data.OccupiedBedInfo;
+using HospitalLocation = TORSATRA.VistaIntegration.Data.HospitalLocation;
 
 #endregion
 

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using MinoTia.HL7.ITS;
+using TORSATRA.Facade;
+using TORSATRA.Schedulers.Managers;
+using TORSATRA.ServicesWrapper.BMService;
+using TORSATRA.ServicesWrapper.EIS;
+using TORSATRA.ServicesWrapper.EVS;
+using TORSATRA.ServicesWrapper.Security;
+using TORSATRA.Utils;
+using TORSATRA.VistaIntegration.FacadeContracts;
+using TORSATRA.VistaIntegration.FacadeContracts.Admin;
+using TORSATRAService;
+using Xunit;
+using VistaDataType = TORSATRA.Utils.VistaDataType;
+
+namespace TORSATRA.Tests.VistaIntegration
+{
+    /// <summary>The service program's start, in this process: its engine and VistA query service.</summary>
+    public class ServiceProgramFixture : IDisposable
+    {
+        private readonly VistaQueryService service = Program.Start();
+
+        public void Dispose()
+        {
+            service.Close();
+        }
+    }
+
+    /// <summary>
+    /// The VistA imports as the service program runs them, called through the facade, against the
+    /// stand-in site SPRINGFIELD.
+    /// </summary>
+    [Collection("Services")]
+    public class VistaIntegrationJobsTests : IClassFixture<ServiceProgramFixture>
+    {
+        private static string Domain
+        {
+            get { return SecurityFactory.InstanceWindows.GetCurrentDomain(); }
+        }
+
+        private static VistASite Springfield()
+        {
+            return FacadeManager.ConfigurationInterface.GetVistaSites(Domain).Single(s => s.Name == "SPRINGFIELD");
+        }
+
+        private static List<JobLogInfo> Logs(VistaDataType[] types)
+        {
+            return FacadeManager.VistAIntegrationInterface.FilterLogData(new[] { Springfield().Id }, null,
+                types.Select(t => (TORSATRA.VistaIntegration.FacadeContracts.Admin.VistaDataType)t).ToList(), DateTime.MinValue, null, null, null, false).ToList();
+        }
+
+        private static int LastLogId()
+        {
+            return Logs(new VistaDataType[0]).Select(l => l.Id).DefaultIfEmpty().Max();
+        }
+
+        /// <summary>The ended job logs of these types written after the log id given, once each type has one.</summary>
+        private static Dictionary<VistaDataType, JobLogInfo> EndedLogs(int afterId, params VistaDataType[] types)
+        {
+            var waited = Stopwatch.StartNew();
+            while (true)
+            {
+                var logs = Logs(types).Where(l => l.Id > afterId && l.Status != JobStatus.Running).ToList();
+                if (types.All(t => logs.Any(l => (VistaDataType)l.RetrievedDataType == t)) || waited.Elapsed > TimeSpan.FromSeconds(90))
+                    return logs.GroupBy(l => (VistaDataType)l.RetrievedDataType).ToDictionary(g => g.Key, g => g.First());
+                Thread.Sleep(500);
+            }
+        }
+
+        [Fact]
+        public void ScheduledImportWritesEachConfiguredTypeAtTheCalendarsTimeAndMovesItsLastRun()
+        {
+            var site = Springfield();
+            DateTime? lastRun = TORSATRAFactory.BedManagerOperationsClient.GetData(site.Id).Single(o => o.DataType == VistaDataType.Patient).LastRunning;
+            int lastLog = LastLogId();
+
+            // The administrator moves the site's calendar to now; the facade has the service reload its schedules.
+            SchedulerManager.Instance.CalendarSource = Program.ConfiguredCalendars;
+            JobCalendar calendar = FacadeManager.ConfigurationInterface.GetDefinedCalendars(Domain).Single();
+            calendar.StartTime = DateTime.Now.AddSeconds(5);
+            FacadeManager.ConfigurationInterface.SaveCalendar(calendar, Domain);
+
+            var logs = EndedLogs(lastLog, VistaDataType.Specialty, VistaDataType.Patient);
+            Assert.Equal(JobStatus.Success, logs[VistaDataType.Specialty].Status);
+            Assert.Equal(JobStatus.Success, logs[VistaDataType.Patient].Status);
+            Assert.Equal(JobLaunchType.Scheduler, logs[VistaDataType.Patient].LaunchType);
+            Assert.Equal("SPRINGFIELD_1", EVSFactory.InstanceWindows.GetCodes(new CodeFilterParameters { VocabularyDomain = "WARD_SERVICE", MaxSelectedCodes = 10 })
+                .Single(c => c.displayName == "MEDICINE").code);
+            Assert.Equal("PATIENT", EISFactory.InstanceWindows.GetPatientByIen("4", "SPRINGFIELD").LastName);
+            Assert.True(TORSATRAFactory.BedManagerOperationsClient.GetData(site.Id).Single(o => o.DataType == VistaDataType.Patient).LastRunning > lastRun);
+        }
+
+        [Fact]
+        public void OnDemandImportOfAPeriodTurnsMovementsIntoActsAndShowsInTheJobLogs()
+        {
+            var site = Springfield();
+            var facade = FacadeManager.VistAIntegrationInterface;
+            DateTime start = new DateTime(2024, 1, 1), end = new DateTime(2024, 2, 1);
+
+            int lastLog = LastLogId();
+            facade.RunOnDemand(site, VistaDataType.Patient, start, end, DataRetrievalMethod.MDWS);
+            Assert.Equal(JobStatus.Success, EndedLogs(lastLog, VistaDataType.Patient)[VistaDataType.Patient].Status);
+
+            lastLog = LastLogId();
+            facade.RunOnDemand(site, VistaDataType.WorkFlowTypes, start, end, DataRetrievalMethod.MDWS);
+            JobLogInfo log = EndedLogs(lastLog, VistaDataType.WorkFlowTypes)[VistaDataType.WorkFlowTypes];
+            Assert.Equal(JobStatus.Success, log.Status);
+            Assert.Equal(JobLaunchType.Manual, log.LaunchType);
+            Assert.Equal(start, log.QueryStartDate);
+
+            var acts = TORSATRAFactory.BedManagerQueryClient.GetMovementIens(start, end, new II(Domain, site.Id)).ToDictionary(m => m.Ien, m => m.TransactionTypeId);
+            Assert.Equal(new Dictionary<string, string> { { "1", "1" }, { "2", "1" }, { "3", "2" }, { "4", "1" }, { "5", "3" } }, acts);
+        }
+
+        [Fact]
+        public void TestConnectionGivesNothingForAGoodSiteAndTheErrorForAWrongEndpoint()
+        {
+            var site = Springfield();
+            Assert.Equal("", FacadeManager.VistAIntegrationInterface.TestConnection(site, DataRetrievalMethod.MDWS));
+
+            site.MdwsEndpointConfigKey = "MdwsEndpointNowhere";
+            Assert.Contains("connection error", FacadeManager.VistAIntegrationInterface.TestConnection(site, DataRetrievalMethod.MDWS));
+        }
+
+        [Fact]
+        public void AFailedTypeIsLoggedFailedAndTheOthersRunOn()
+        {
+            // The movements' reconciliation needs a period: without one the workflow types fail.
+            int lastLog = LastLogId();
+            FacadeManager.VistAIntegrationInterface.RunOnDemand(Springfield(), VistaDataType.FacilityTreatingSpecialty | VistaDataType.WorkFlowTypes, null, null, DataRetrievalMethod.MDWS);
+
+            var logs = EndedLogs(lastLog, VistaDataType.FacilityTreatingSpecialty, VistaDataType.WorkFlowTypes);
+            Assert.Equal(JobStatus.Failed, logs[VistaDataType.WorkFlowTypes].Status);
+            Assert.Equal(JobStatus.Success, logs[VistaDataType.FacilityTreatingSpecialty].Status);
+        }
+    }
+}

@@ -16,7 +16,7 @@ using TORSATRA.Utils;
 namespace ServicesHost
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, IncludeExceptionDetailInFaults = true)]
-    public class BedManagerQueryService : IBedManagerQueryService
+    public partial class BedManagerQueryService : IBedManagerQueryService
     {
         private const string WaitingListInfo = "Waiting: {0}";
 
@@ -334,31 +334,6 @@ namespace ServicesHost
         {
             lock (store)
                 return store.Icons.ToList();
-        }
-
-        public List<II> FilterUpdatingPatients(II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public List<Order> GetCancelableOrders(II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public List<MovementIen> GetMovementIens(DateTime startDate, DateTime endDate, II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public List<MovementWithoutBed> FilterMovementsWithoutBed(DateTime startDate, DateTime endDate, II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
-        }
-
-        public List<string> GetMissingAdmissions(string admissionIens, II vistaSiteId)
-        {
-            throw BedManagerStore.NotServed();
         }
 
         private BedCleanInfo ToBedCleanInfo(BedCleaningOperation o)

@@ -20,8 +20,8 @@ namespace TORSATRA.Tests.Facade
                 Assert.Equal(vocabularies.GetVocabulary(Vocabulary.GENDER).Select(c => c.code), vocabularies.GetVocabulary(Vocabulary.Gender).Select(c => c.code));
                 Assert.Contains(vocabularies.GetVocabulary(Vocabulary.Time_Zone), c => c.displayName == "America/New_York");
                 Assert.Equal(new[] { "Springfield East", "Springfield Main" }, vocabularies.GetVocabulary(Vocabulary.LOC_DIVISION).Select(c => c.displayName));
-                Assert.Equal(new[] { "500_SPR_CARDIOLOGY", "NATIONAL_ISOLATION" }, vocabularies.GetReasons().Select(c => c.code));
-                Assert.Equal("41", ((BIN)vocabularies.GetAdtOrderableItems().First(c => c.code == "500_ADMIT").Properties.Single(p => p.PropertyName == "IEN").PropertyValue).text);
+                Assert.Equal(new[] { "SPRINGFIELD_SPR_CARDIOLOGY", "NATIONAL_ISOLATION" }, vocabularies.GetReasons().Select(c => c.code));
+                Assert.Equal("41", ((BIN)vocabularies.GetAdtOrderableItems().First(c => c.code == "SPRINGFIELD_41").Properties.Single(p => p.PropertyName == "IEN").PropertyValue).text);
             }
         }
 
@@ -29,7 +29,7 @@ namespace TORSATRA.Tests.Facade
         public void ConceptsAreInsertedUpdatedAndDeleted()
         {
             var vocabularies = FacadeManager.VocabularyInterface;
-            var concept = new CD { code = "500_TEST", codeSystem = "LOC_DIVISION", displayName = "Test division" };
+            var concept = new CD { code = "SPRINGFIELD_TEST", codeSystem = "LOC_DIVISION", displayName = "Test division" };
             vocabularies.InsertConcept(concept);
             using (SignInTests.SignIn(@"TORSATRA\jdoe", "Spring-2024"))
             {
@@ -38,7 +38,7 @@ namespace TORSATRA.Tests.Facade
                 vocabularies.UpdateConcept(concept);
                 Assert.Contains(vocabularies.GetVocabulary(Vocabulary.LOC_DIVISION), c => c.displayName == "Renamed division");
                 vocabularies.DeleteConcept(concept);
-                Assert.DoesNotContain(vocabularies.GetVocabulary(Vocabulary.LOC_DIVISION), c => c.code == "500_TEST");
+                Assert.DoesNotContain(vocabularies.GetVocabulary(Vocabulary.LOC_DIVISION), c => c.code == "SPRINGFIELD_TEST");
             }
         }
     }

@@ -15,13 +15,13 @@ namespace TORSATRA.Tests.Services
         {
             IEVSWrapper evs = EVSFactory.Instance;
             var movements = new CodeFilterParameters { VocabularyDomain = "TypeOfMovement", MaxSelectedCodes = int.MaxValue };
-            Assert.Equal(new[] { "500_1", "500_13", "501_1" }, evs.GetCodes(movements).Select(c => c.code));
+            Assert.Equal(new[] { "SPRINGFIELD_1", "SPRINGFIELD_13", "SHELBYVILLE_1" }, evs.GetCodes(movements).Select(c => c.code));
 
-            evs.InsertConcept(new CD { code = "500_4", displayName = "TRANSFER IN", codeSystem = "TypeOfMovement" });
-            Assert.Contains(evs.GetCodes(movements), c => c.code == "500_4");
-            var search = new CodeFilterParameters { VocabularyDomain = "TypeOfMovement", MaxSelectedCodes = 10, MatchAlgorithm = MatchAlgorithm.isContainedIn, MatchProperty = MatchProperty.code, MatchText = "500_" };
-            Assert.Equal(new[] { "500_1", "500_13", "500_4" }, evs.SearchConceptsWithPaging(search).Select(c => c.code));
-            evs.DeleteConcept(new CD { code = "500_4", codeSystem = "TypeOfMovement" });
+            evs.InsertConcept(new CD { code = "SPRINGFIELD_4", displayName = "TRANSFER IN", codeSystem = "TypeOfMovement" });
+            Assert.Contains(evs.GetCodes(movements), c => c.code == "SPRINGFIELD_4");
+            var search = new CodeFilterParameters { VocabularyDomain = "TypeOfMovement", MaxSelectedCodes = 10, MatchAlgorithm = MatchAlgorithm.isContainedIn, MatchProperty = MatchProperty.code, MatchText = "SPRINGFIELD_" };
+            Assert.Equal(new[] { "SPRINGFIELD_1", "SPRINGFIELD_13", "SPRINGFIELD_4" }, evs.SearchConceptsWithPaging(search).Select(c => c.code));
+            evs.DeleteConcept(new CD { code = "SPRINGFIELD_4", codeSystem = "TypeOfMovement" });
             Assert.Equal(3, evs.GetCodes(movements).Count);
 
             var orderable = new CodeFilterParametersWithProperty { VocabularyDomain = "OrderableItems", MaxSelectedCodes = int.MaxValue, Properties = new List<string> { "IEN" } };

@@ -1,5 +1,7 @@
 // Stand-in for the bed manager operations that the VistA integration calls (part of
-// IBedManagerOperationsService): it reads and writes the acts of BedManagerStore.VistA.cs. A
+// IBedManagerOperationsService): its admission, movement and discharge events are the store's acts
+// (BedManagerRecords.cs), the facade's bed board and ADT read them; it reads and writes the
+// specialty transfers, bed switches, orders ... of BedManagerStore.VistA.cs. A
 // movement, discharge or specialty transfer is tied to its admission by the admission's IEN; an
 // act or order written again (same site and IEN) replaces the stored one and keeps its id.
 using System;
@@ -16,42 +18,77 @@ namespace ServicesHost
         public AdmissionEvent GetAdmissionEvent(II admissionId)
         {
             lock (store)
-                return Found(store.AdmissionEvents.FirstOrDefault(a => Equals(a.Id, admissionId)), "admission", admissionId);
+            {
+                var a = Found(store.Admissions.FirstOrDefault(r => Equals(r.Id, admissionId)), "admission", admissionId);
+                return new AdmissionEvent { Id = a.Id, Ien = a.Ien, PatientId = a.PatientId, VistaSiteId = a.VistaSiteId, WardId = a.WardId, BedId = a.BedId, AdmissionDate = a.AdmissionDate, EnteredDate = a.EnteredDate, MovementType = a.MovementType };
+            }
         }
 
         public void UpdateAdmissionEvent(AdmissionEvent admissionEvent)
         {
             lock (store)
-                BedManagerStore.Save(store.AdmissionEvents, admissionEvent, a => a.Id, (a, id) => a.Id = id, a => SameAct(a.VistaSiteId, a.Ien, admissionEvent.VistaSiteId, admissionEvent.Ien));
+            {
+                var a = BedManagerStore.Stored(store.Admissions, admissionEvent.Id, r => r.Id, (r, id) => r.Id = id, r => SameAct(r.VistaSiteId, r.Ien, admissionEvent.VistaSiteId, admissionEvent.Ien));
+                a.Ien = admissionEvent.Ien;
+                a.PatientId = admissionEvent.PatientId;
+                a.VistaSiteId = admissionEvent.VistaSiteId;
+                a.WardId = admissionEvent.WardId;
+                a.BedId = admissionEvent.BedId;
+                a.AdmissionDate = admissionEvent.AdmissionDate;
+                a.EnteredDate = admissionEvent.EnteredDate;
+                a.MovementType = admissionEvent.MovementType;
+            }
         }
 
         public MovementEvent GetMovementEvent(II movementId)
         {
             lock (store)
-                return Found(store.MovementEvents.FirstOrDefault(m => Equals(m.Id, movementId)), "movement", movementId);
+            {
+                var m = Found(store.Movements.FirstOrDefault(r => Equals(r.Id, movementId)), "movement", movementId);
+                return new MovementEvent { Id = m.Id, Ien = m.Ien, VistaSiteId = m.VistaSiteId, AdmissionIen = m.AdmissionIen, AdmissionId = m.AdmissionId, WardId = m.WardId, BedId = m.BedId, MovementDate = m.MovementDate, EnteredDate = m.EnteredDate, MovementType = m.MovementType };
+            }
         }
 
         public void UpdateMovementEvent(MovementEvent movementEvent)
         {
             lock (store)
             {
-                movementEvent.AdmissionId = movementEvent.AdmissionId ?? AdmissionId(movementEvent.VistaSiteId, movementEvent.AdmissionIen);
-                BedManagerStore.Save(store.MovementEvents, movementEvent, m => m.Id, (m, id) => m.Id = id, m => SameAct(m.VistaSiteId, m.Ien, movementEvent.VistaSiteId, movementEvent.Ien));
+                var admissionId = movementEvent.AdmissionId ?? AdmissionId(movementEvent.VistaSiteId, movementEvent.AdmissionIen);
+                var m = BedManagerStore.Stored(store.Movements, movementEvent.Id, r => r.Id, (r, id) => r.Id = id, r => SameAct(r.VistaSiteId, r.Ien, movementEvent.VistaSiteId, movementEvent.Ien));
+                m.Ien = movementEvent.Ien;
+                m.VistaSiteId = movementEvent.VistaSiteId;
+                m.AdmissionIen = movementEvent.AdmissionIen;
+                m.AdmissionId = admissionId;
+                m.WardId = movementEvent.WardId;
+                m.BedId = movementEvent.BedId;
+                m.MovementDate = movementEvent.MovementDate;
+                m.EnteredDate = movementEvent.EnteredDate;
+                m.MovementType = movementEvent.MovementType;
             }
         }
 
         public DischargeEvent GetDischargeEvent(II dischargeId)
         {
             lock (store)
-                return Found(store.DischargeEvents.FirstOrDefault(d => Equals(d.Id, dischargeId)), "discharge", dischargeId);
+            {
+                var d = Found(store.Discharges.FirstOrDefault(r => Equals(r.Id, dischargeId)), "discharge", dischargeId);
+                return new DischargeEvent { Id = d.Id, Ien = d.Ien, VistaSiteId = d.VistaSiteId, AdmissionIen = d.AdmissionIen, AdmissionId = d.AdmissionId, DischargedDate = d.DischargeDate, EnteredDate = d.EnteredDate, MovementType = d.MovementType };
+            }
         }
 
         public void UpdateDischargeEvent(DischargeEvent dischargeEvent)
         {
             lock (store)
             {
-                dischargeEvent.AdmissionId = dischargeEvent.AdmissionId ?? AdmissionId(dischargeEvent.VistaSiteId, dischargeEvent.AdmissionIen);
-                BedManagerStore.Save(store.DischargeEvents, dischargeEvent, d => d.Id, (d, id) => d.Id = id, d => SameAct(d.VistaSiteId, d.Ien, dischargeEvent.VistaSiteId, dischargeEvent.Ien));
+                var admissionId = dischargeEvent.AdmissionId ?? AdmissionId(dischargeEvent.VistaSiteId, dischargeEvent.AdmissionIen);
+                var d = BedManagerStore.Stored(store.Discharges, dischargeEvent.Id, r => r.Id, (r, id) => r.Id = id, r => SameAct(r.VistaSiteId, r.Ien, dischargeEvent.VistaSiteId, dischargeEvent.Ien));
+                d.Ien = dischargeEvent.Ien;
+                d.VistaSiteId = dischargeEvent.VistaSiteId;
+                d.AdmissionIen = dischargeEvent.AdmissionIen;
+                d.AdmissionId = admissionId;
+                d.DischargeDate = dischargeEvent.DischargedDate;
+                d.EnteredDate = dischargeEvent.EnteredDate;
+                d.MovementType = dischargeEvent.MovementType;
             }
         }
 
@@ -118,9 +155,9 @@ namespace ServicesHost
             var iens = IenSet(movementIens);
             lock (store)
             {
-                store.AdmissionEvents.RemoveAll(a => Equals(a.VistaSiteId, vistaSiteId) && iens.Contains(a.Ien));
-                store.MovementEvents.RemoveAll(m => Equals(m.VistaSiteId, vistaSiteId) && iens.Contains(m.Ien));
-                store.DischargeEvents.RemoveAll(d => Equals(d.VistaSiteId, vistaSiteId) && iens.Contains(d.Ien));
+                store.Admissions.RemoveAll(a => Equals(a.VistaSiteId, vistaSiteId) && iens.Contains(a.Ien));
+                store.Movements.RemoveAll(m => Equals(m.VistaSiteId, vistaSiteId) && iens.Contains(m.Ien));
+                store.Discharges.RemoveAll(d => Equals(d.VistaSiteId, vistaSiteId) && iens.Contains(d.Ien));
                 store.SpecialtyTransfers.RemoveAll(t => Equals(t.VistaSiteId, vistaSiteId) && iens.Contains(t.Ien));
             }
         }
@@ -135,12 +172,12 @@ namespace ServicesHost
                 {
                     var ward = new II(vistaSiteId.root, values[i + 1]);
                     var bed = new II(vistaSiteId.root, values[i + 2]);
-                    foreach (var a in store.AdmissionEvents.Where(a => Equals(a.VistaSiteId, vistaSiteId) && a.Ien == values[i]))
+                    foreach (var a in store.Admissions.Where(a => Equals(a.VistaSiteId, vistaSiteId) && a.Ien == values[i]))
                     {
                         a.WardId = ward;
                         a.BedId = bed;
                     }
-                    foreach (var m in store.MovementEvents.Where(m => Equals(m.VistaSiteId, vistaSiteId) && m.Ien == values[i]))
+                    foreach (var m in store.Movements.Where(m => Equals(m.VistaSiteId, vistaSiteId) && m.Ien == values[i]))
                     {
                         m.WardId = ward;
                         m.BedId = bed;

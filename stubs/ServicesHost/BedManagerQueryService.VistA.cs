@@ -1,7 +1,8 @@
 // Stand-in for the bed manager queries that the VistA integration calls (part of
-// IBedManagerQueryService), answered from the acts and orders of BedManagerStore.VistA.cs: a
-// patient occupies the bed of the latest movement of an admission not discharged (or of the
-// admission itself).
+// IBedManagerQueryService), answered from the store's acts (BedManagerRecords.cs, the ones the
+// facade reads) and the specialty transfers and orders of BedManagerStore.VistA.cs: a patient
+// occupies the bed of the latest movement of an admission not discharged (or of the admission
+// itself).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +17,7 @@ namespace ServicesHost
         public List<II> FilterUpdatingPatients(II vistaSiteId)
         {
             lock (store)
-                return store.CurrentAdmissions(vistaSiteId).Select(s => s.Key.PatientId).Distinct().ToList();
+                return store.CurrentStays().Where(s => Equals(s.Admission.VistaSiteId, vistaSiteId)).Select(s => s.Admission.PatientId).Distinct().ToList();
         }
 
         public List<Order> GetCancelableOrders(II vistaSiteId)
@@ -30,9 +31,9 @@ namespace ServicesHost
         {
             lock (store)
             {
-                var acts = store.AdmissionEvents.Select(a => Act(a.Id, a.Ien, "1", a.Ien, a.VistaSiteId, a.AdmissionDate, a.EnteredDate, a.MovementType))
-                    .Concat(store.MovementEvents.Select(m => Act(m.Id, m.Ien, "2", m.AdmissionIen, m.VistaSiteId, m.MovementDate, m.EnteredDate, m.MovementType)))
-                    .Concat(store.DischargeEvents.Select(d => Act(d.Id, d.Ien, "3", d.AdmissionIen, d.VistaSiteId, d.DischargedDate, d.EnteredDate, d.MovementType)))
+                var acts = store.Admissions.Select(a => Act(a.Id, a.Ien, "1", a.Ien, a.VistaSiteId, a.AdmissionDate, a.EnteredDate, a.MovementType))
+                    .Concat(store.Movements.Select(m => Act(m.Id, m.Ien, "2", m.AdmissionIen, m.VistaSiteId, m.MovementDate, m.EnteredDate, m.MovementType)))
+                    .Concat(store.Discharges.Select(d => Act(d.Id, d.Ien, "3", d.AdmissionIen, d.VistaSiteId, d.DischargeDate, d.EnteredDate, d.MovementType)))
                     .Concat(store.SpecialtyTransfers.Select(t => Act(t.Id, t.Ien, "6", t.AdmissionIen, t.VistaSiteId, t.DateTime, t.DateTime, t.TypeOfMovement)));
                 return acts.Where(a => Equals(a.Value, vistaSiteId) && a.Key.MovementDate >= startDate && a.Key.MovementDate <= endDate)
                     .Select(a => a.Key).ToList();
@@ -42,8 +43,8 @@ namespace ServicesHost
         public List<MovementWithoutBed> FilterMovementsWithoutBed(DateTime startDate, DateTime endDate, II vistaSiteId)
         {
             lock (store)
-                return store.AdmissionEvents.Where(a => a.BedId == null).Select(a => new { a.Ien, a.VistaSiteId, Date = a.AdmissionDate })
-                    .Concat(store.MovementEvents.Where(m => m.BedId == null).Select(m => new { m.Ien, m.VistaSiteId, Date = m.MovementDate }))
+                return store.Admissions.Where(a => a.BedId == null).Select(a => new { a.Ien, a.VistaSiteId, Date = a.AdmissionDate })
+                    .Concat(store.Movements.Where(m => m.BedId == null).Select(m => new { m.Ien, m.VistaSiteId, Date = m.MovementDate }))
                     .Where(m => Equals(m.VistaSiteId, vistaSiteId) && m.Date >= startDate && m.Date <= endDate)
                     .Select(m => new MovementWithoutBed { MovementIen = m.Ien }).ToList();
         }

@@ -1,6 +1,7 @@
 // The records of the bed manager stand-ins' store (BedManagerStore) that no data contract holds
-// whole: the bed manager's beds, the patients' acts (admission, movement, discharge), transfers
-// from community hospitals, icon flags and the new-event log. Dates are UTC.
+// whole: the bed manager's beds, the patients' acts (admission, movement, discharge; the facade
+// reads them, the VistA integration writes them as its admission, movement and discharge events),
+// transfers from community hospitals, icon flags and the new-event log. Dates are UTC.
 using System;
 using System.Collections.Generic;
 using MinoTia.HL7.ITS;
@@ -39,6 +40,8 @@ namespace ServicesHost
         public CD ExpectedExit { get; set; }
 
         public DateTime? ExpectedExitDate { get; set; }
+
+        public CD MovementType { get; set; }
     }
 
     /// <summary>A move of an admitted patient to another ward or bed.</summary>
@@ -47,6 +50,10 @@ namespace ServicesHost
         public II Id { get; set; }
 
         public string Ien { get; set; }
+
+        public II VistaSiteId { get; set; }
+
+        public string AdmissionIen { get; set; }
 
         public II AdmissionId { get; set; }
 
@@ -57,6 +64,8 @@ namespace ServicesHost
         public DateTime MovementDate { get; set; }
 
         public DateTime EnteredDate { get; set; }
+
+        public CD MovementType { get; set; }
     }
 
     public class Discharge
@@ -65,11 +74,17 @@ namespace ServicesHost
 
         public string Ien { get; set; }
 
+        public II VistaSiteId { get; set; }
+
+        public string AdmissionIen { get; set; }
+
         public II AdmissionId { get; set; }
 
         public DateTime DischargeDate { get; set; }
 
         public DateTime EnteredDate { get; set; }
+
+        public CD MovementType { get; set; }
     }
 
     /// <summary>

@@ -1,7 +1,7 @@
-// The records of the bed manager stand-ins' store (BedManagerStore) that the VistA integration
-// writes: a site's acts from its patient movements (admission, movement, discharge and specialty
-// transfer events, each with its movement's IEN), bed switches, orders, appointments, scheduled
-// admissions and waiting list items. Dates are UTC.
+// The records of the bed manager stand-ins' store (BedManagerStore) that only the VistA integration
+// writes: specialty transfers (with their movement's IEN), bed switches, orders, appointments and
+// scheduled admissions; its admissions, movements and discharges are the store's acts
+// (BedManagerRecords.cs). Dates are UTC.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,15 +13,6 @@ namespace ServicesHost
 {
     public partial class BedManagerStore
     {
-        [XmlElement("AdmissionEvent")]
-        public List<AdmissionEvent> AdmissionEvents = new List<AdmissionEvent>();
-
-        [XmlElement("MovementEvent")]
-        public List<MovementEvent> MovementEvents = new List<MovementEvent>();
-
-        [XmlElement("DischargeEvent")]
-        public List<DischargeEvent> DischargeEvents = new List<DischargeEvent>();
-
         [XmlElement("SpecialtyTransfer")]
         public List<SpecialtyTransfer> SpecialtyTransfers = new List<SpecialtyTransfer>();
 
@@ -51,16 +42,9 @@ namespace ServicesHost
         }
 
         /// <summary>The site's admission of that IEN, or null.</summary>
-        public AdmissionEvent AdmissionOf(II vistaSiteId, string admissionIen)
+        public Admission AdmissionOf(II vistaSiteId, string admissionIen)
         {
-            return AdmissionEvents.FirstOrDefault(a => Equals(a.VistaSiteId, vistaSiteId) && a.Ien == admissionIen);
-        }
-
-        /// <summary>The site's admissions not discharged, with their latest movement (null when none).</summary>
-        public IEnumerable<KeyValuePair<AdmissionEvent, MovementEvent>> CurrentAdmissions(II vistaSiteId)
-        {
-            return AdmissionEvents.Where(a => Equals(a.VistaSiteId, vistaSiteId) && !DischargeEvents.Any(d => Equals(d.AdmissionId, a.Id)))
-                .Select(a => new KeyValuePair<AdmissionEvent, MovementEvent>(a, MovementEvents.Where(m => Equals(m.AdmissionId, a.Id)).OrderBy(m => m.MovementDate).LastOrDefault()));
+            return Admissions.FirstOrDefault(a => Equals(a.VistaSiteId, vistaSiteId) && a.Ien == admissionIen);
         }
 
         /// <summary>
@@ -80,6 +64,19 @@ namespace ServicesHost
                 records.Add(record);
             else
                 records[index] = record;
+        }
+
+        /// <summary>The record of that id, or else of the same act (site and IEN); or a new record of that id, added.</summary>
+        public static T Stored<T>(List<T> records, II id, Func<T, II> getId, Action<T, II> setId, Func<T, bool> sameAct) where T : new()
+        {
+            var record = records.FirstOrDefault(r => Equals(getId(r), id)) ?? records.FirstOrDefault(sameAct);
+            if (record == null)
+            {
+                record = new T();
+                setId(record, id);
+                records.Add(record);
+            }
+            return record;
         }
     }
 }

@@ -79,7 +79,7 @@ namespace TORSATRA.Tests.Facade
                 // Three beds, one out of service, one occupied.
                 Assert.Equal(50, FacadeManager.BedInterface.GetPercentageOfOccupancy(SpringfieldSite.extension, wardIds, new[] { Springfield }).Single().OccupancyPercent);
 
-                var occupied = FacadeManager.BedInterface.GetOccupiedBeds(SpringfieldSite).Single();
+                var occupied = FacadeManager.BedInterface.GetOccupiedBeds(SpringfieldSite).Single(o => MainWards.Any(w => w.Ien == o.WardIEN));
                 Assert.Equal(new object[] { "3N-101-A", "11", "5004", false }, new object[] { occupied.BedName, occupied.WardIEN, occupied.ActIEN, occupied.IsAdmission });
 
                 Assert.Equal(new[] { "4S-201-A" }, FacadeManager.BedInterface.GetBedsDNDAndOOS(wardIds, Springfield).Select(b => b.Name));

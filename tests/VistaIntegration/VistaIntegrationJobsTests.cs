@@ -105,6 +105,8 @@ namespace TORSATRA.Tests.VistaIntegration
             facade.RunOnDemand(site, VistaDataType.Patient, start, end, DataRetrievalMethod.MDWS);
             Assert.Equal(JobStatus.Success, EndedLogs(lastLog, VistaDataType.Patient)[VistaDataType.Patient].Status);
 
+            // The movements after the bed manager's seed acts, which the site's VistA does not hold.
+            start = new DateTime(2024, 1, 12);
             lastLog = LastLogId();
             facade.RunOnDemand(site, VistaDataType.WorkFlowTypes, start, end, DataRetrievalMethod.MDWS);
             JobLogInfo log = EndedLogs(lastLog, VistaDataType.WorkFlowTypes)[VistaDataType.WorkFlowTypes];
@@ -114,6 +116,8 @@ namespace TORSATRA.Tests.VistaIntegration
 
             var acts = TORSATRAFactory.BedManagerQueryClient.GetMovementIens(start, end, new II(Domain, site.Id)).ToDictionary(m => m.Ien, m => m.TransactionTypeId);
             Assert.Equal(new Dictionary<string, string> { { "1", "1" }, { "2", "1" }, { "3", "2" }, { "4", "1" }, { "5", "3" } }, acts);
+            // The facade reads the imported acts: patient THREE's admission holds its bed.
+            Assert.Contains(FacadeManager.BedInterface.GetOccupiedBeds(new II(Domain, site.Id)), o => o.ActIEN == "4" && o.IsAdmission);
         }
 
         [Fact]

@@ -28,17 +28,10 @@ namespace TORSATRAService
             new Thread(() => { while (Console.In.ReadLine() != null) { } stop.Set(); }) { IsBackground = true }.Start();
 
             var vistaQueryService = Start();
-            NumiManager.Instance.Start();
-            WhiteboardReportManager.Instance.Start();
-            vistaQueryService.RefreshSchedulers += (s, e) => { NumiManager.Instance.RefreshCommands(); WhiteboardReportManager.Instance.RefreshCommands(); };
-            vistaQueryService.RefreshNumiCommands += (s, e) => NumiManager.Instance.RefreshCommands();
-            vistaQueryService.RefreshWhiteboardReportCommands += (s, e) => WhiteboardReportManager.Instance.RefreshCommands();
             logger.LogInformation("started");
 
             stop.WaitOne();
-            vistaQueryService.Close();
-            WhiteboardReportManager.Instance.Stop();
-            NumiManager.Instance.Stop();
+            Stop(vistaQueryService);
             logger.LogInformation("stopped");
         }
 
@@ -49,8 +42,8 @@ namespace TORSATRAService
         }
 
         /// <summary>
-        /// Starts the scheduler and the VistA integration's scheduled imports, and opens the VistA
-        /// query service. Imports that cannot be scheduled now (a service is down) are scheduled
+        /// Starts the scheduler, the VistA integration's scheduled imports and the Numi and whiteboard
+        /// report jobs, and opens the VistA query service, whose refresh flags reload them. Imports that cannot be scheduled now (a service is down) are scheduled
         /// on the next refresh.
         /// </summary>
         public static VistaQueryService Start()
@@ -71,7 +64,27 @@ namespace TORSATRAService
             }
             var vistaQueryService = new VistaQueryService(crawler);
             vistaQueryService.Open();
+            try
+            {
+                NumiManager.Instance.Start();
+                WhiteboardReportManager.Instance.Start();
+            }
+            catch (Exception e)
+            {
+                logger.LogError("The Numi and whiteboard report jobs could not be scheduled: " + e);
+            }
+            vistaQueryService.RefreshSchedulers += (s, e) => { NumiManager.Instance.RefreshCommands(); WhiteboardReportManager.Instance.RefreshCommands(); };
+            vistaQueryService.RefreshNumiCommands += (s, e) => NumiManager.Instance.RefreshCommands();
+            vistaQueryService.RefreshWhiteboardReportCommands += (s, e) => WhiteboardReportManager.Instance.RefreshCommands();
             return vistaQueryService;
+        }
+
+        /// <summary>Closes the VistA query service and stops the Numi and whiteboard report jobs.</summary>
+        public static void Stop(VistaQueryService vistaQueryService)
+        {
+            vistaQueryService.Close();
+            WhiteboardReportManager.Instance.Stop();
+            NumiManager.Instance.Stop();
         }
     }
 }

@@ -5,34 +5,32 @@ using System.Linq;
 using System.Threading;
 using TORSATRA.Facade;
 using TORSATRA.Facade.Data;
-using TORSATRA.Numi;
-using TORSATRA.Schedulers.Managers;
-using TORSATRA.ServicesWrapper.Security;
 using TORSATRA.Tests.Facade;
 using TORSATRA.VistaIntegration.FacadeContracts;
-using TORSATRA.WhiteboardReport;
 using Xunit;
 
 namespace TORSATRA.Tests.Jobs
 {
-    /// <summary>The Numi and whiteboard report jobs, started by their managers as the service program starts them.</summary>
+    /// <summary>
+    /// The Numi and whiteboard report jobs as the service program runs them: an entry saved through
+    /// the facade raises its refresh flag, and the program reloads the jobs.
+    /// </summary>
     [Collection("Services")]
     public class ScheduledJobsTests
     {
         const string Domain = "TORSATRA";
 
-        /// <summary>A calendar that is due within a second, saved in the configuration.</summary>
+        /// <summary>A calendar that is due within seconds, saved in the configuration.</summary>
         static JobCalendar CalendarDueNow(string name)
         {
-            SchedulerManager.Instance.CalendarSource = () => FacadeManager.ConfigurationInterface.GetDefinedCalendars(SecurityFactory.InstanceWindows.GetCurrentDomain());
-            var calendar = new JobCalendar { Name = name, StartTime = DateTime.Now.AddSeconds(1), IntervalMinutes = 60 };
+            var calendar = new JobCalendar { Name = name, StartTime = DateTime.Now.AddSeconds(5), IntervalMinutes = 60 };
             FacadeManager.ConfigurationInterface.SaveCalendar(calendar, Domain);
             return calendar;
         }
 
         static bool WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 40 && !condition(); i++)
+            for (int i = 0; i < 80 && !condition(); i++)
                 Thread.Sleep(250);
             return condition();
         }
@@ -45,7 +43,6 @@ namespace TORSATRA.Tests.Jobs
                 var calendar = CalendarDueNow("Numi now");
                 var site = FacadeManager.EntityInterface.GetVistaSite(BedBoardTests.SpringfieldSite);
                 FacadeManager.ConfigurationInterface.SaveNumiEntry(new NumiEntry { Calendar = calendar, Sites = new List<VistaSite> { site } }, Domain);
-                NumiManager.Instance.Start();
                 try
                 {
                     Assert.True(WaitFor(() => FacadeManager.BedInterface.GetBedOccupancy(BedBoardTests.MainWards, BedBoardTests.Main, BedBoardTests.SpringfieldFacility, null, true, null)
@@ -53,7 +50,6 @@ namespace TORSATRA.Tests.Jobs
                 }
                 finally
                 {
-                    NumiManager.Instance.Stop();
                     FacadeManager.ConfigurationInterface.DeleteNumiEntry(calendar.Id, Domain);
                 }
             }
@@ -70,14 +66,12 @@ namespace TORSATRA.Tests.Jobs
                 Directory.CreateDirectory(folder);
                 var calendar = CalendarDueNow("Whiteboard now");
                 FacadeManager.ConfigurationInterface.SaveWhiteboardReportEntry(new WhiteboardReportConfigEntry { Calendar = calendar, Facilities = new List<Facility> { BedBoardTests.SpringfieldFacility } }, Domain);
-                WhiteboardReportManager.Instance.Start();
                 try
                 {
                     Assert.True(WaitFor(() => Directory.GetFiles(folder, "*.doc").Length == 1));
                 }
                 finally
                 {
-                    WhiteboardReportManager.Instance.Stop();
                     FacadeManager.ConfigurationInterface.DeleteWhiteboardReportEntry(calendar.Id, Domain);
                 }
             }

@@ -37,6 +37,7 @@ namespace TORSATRA.Tests.Schedulers
         public void DueCalendarRunsItsCommandsAndRemovedOnesDoNotRun()
         {
             var soon = new JobCalendar { Id = "c1", Name = "Every hour", StartTime = DateTime.Now.AddSeconds(1), IntervalMinutes = 60 };
+            var programCalendars = SchedulerManager.Instance.CalendarSource;
             SchedulerManager.Instance.CalendarSource = () => new[] { soon };
             var counting = new CountingCommand();
             var removed = new CountingCommand();
@@ -51,6 +52,7 @@ namespace TORSATRA.Tests.Schedulers
             Assert.False(removed.Ran.WaitOne(TimeSpan.FromSeconds(1)));
             SchedulerManager.Instance.RemoveCommands<FailingCommand>();
             SchedulerManager.Instance.RemoveCommands<CountingCommand>();
+            SchedulerManager.Instance.CalendarSource = programCalendars;
         }
 
         [Fact]

@@ -19,23 +19,12 @@ using VistaDataType = TORSATRA.Utils.VistaDataType;
 
 namespace TORSATRA.Tests.VistaIntegration
 {
-    /// <summary>The service program's start, in this process: its engine and VistA query service.</summary>
-    public class ServiceProgramFixture : IDisposable
-    {
-        private readonly VistaQueryService service = Program.Start();
-
-        public void Dispose()
-        {
-            service.Close();
-        }
-    }
-
     /// <summary>
     /// The VistA imports as the service program runs them, called through the facade, against the
     /// stand-in site SPRINGFIELD.
     /// </summary>
     [Collection("Services")]
-    public class VistaIntegrationJobsTests : IClassFixture<ServiceProgramFixture>
+    public class VistaIntegrationJobsTests
     {
         private static string Domain
         {

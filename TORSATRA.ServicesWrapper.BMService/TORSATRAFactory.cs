@@ -82,6 +82,8 @@ namespace TORSATRA.ServicesWrapper.BMService
                     client.Abort();
                 lock (TORSATRA.Utils.ProxyManager.ClientCreationLock)
                     clients[name] = client = create();
+                // Opened here: the client is shared, and two threads' first calls would both open it.
+                client.Open();
                 return (T)client;
             }
         }

@@ -71,6 +71,15 @@ namespace TORSATRA.Tests.VistaIntegration
             }
         }
 
+        /// <summary>The administrator moves a calendar to now; the facade has the service reload its schedules.</summary>
+        private static void MoveCalendarToNow(string name)
+        {
+            SchedulerManager.Instance.CalendarSource = Program.ConfiguredCalendars;
+            JobCalendar calendar = FacadeManager.ConfigurationInterface.GetDefinedCalendars(Domain).Single(c => c.Name == name);
+            calendar.StartTime = DateTime.Now.AddSeconds(5);
+            FacadeManager.ConfigurationInterface.SaveCalendar(calendar, Domain);
+        }
+
         [Fact]
         public void ScheduledImportWritesEachConfiguredTypeAtTheCalendarsTimeAndMovesItsLastRun()
         {
@@ -78,12 +87,7 @@ namespace TORSATRA.Tests.VistaIntegration
             DateTime? lastRun = TORSATRAFactory.BedManagerOperationsClient.GetData(site.Id).Single(o => o.DataType == VistaDataType.Patient).LastRunning;
             int lastLog = LastLogId();
 
-            // The administrator moves the site's calendar to now; the facade has the service reload its schedules.
-            SchedulerManager.Instance.CalendarSource = Program.ConfiguredCalendars;
-            JobCalendar calendar = FacadeManager.ConfigurationInterface.GetDefinedCalendars(Domain).Single();
-            calendar.StartTime = DateTime.Now.AddSeconds(5);
-            FacadeManager.ConfigurationInterface.SaveCalendar(calendar, Domain);
-
+            MoveCalendarToNow("Hourly");
             var logs = EndedLogs(lastLog, VistaDataType.Specialty, VistaDataType.Patient);
             Assert.Equal(JobStatus.Success, logs[VistaDataType.Specialty].Status);
             Assert.Equal(JobStatus.Success, logs[VistaDataType.Patient].Status);
@@ -117,13 +121,22 @@ namespace TORSATRA.Tests.VistaIntegration
         }
 
         [Fact]
-        public void TestConnectionGivesNothingForAGoodSiteAndTheErrorForAWrongEndpoint()
+        public void TestConnectionGivesNothingForAGoodSiteAndTheErrorForAWrongEndpointPasswordOrServer()
         {
             var site = Springfield();
             Assert.Equal("", FacadeManager.VistAIntegrationInterface.TestConnection(site, DataRetrievalMethod.MDWS));
 
             site.MdwsEndpointConfigKey = "MdwsEndpointNowhere";
             Assert.Contains("connection error", FacadeManager.VistAIntegrationInterface.TestConnection(site, DataRetrievalMethod.MDWS));
+
+            // Over ODBC: the Caché connection of the site's ODBC settings.
+            site = Springfield();
+            Assert.Equal("", FacadeManager.VistAIntegrationInterface.TestConnection(site, DataRetrievalMethod.ODBC));
+            site.OdbcPassword = "WRONG";
+            Assert.Contains("connection error", FacadeManager.VistAIntegrationInterface.TestConnection(site, DataRetrievalMethod.ODBC));
+            site = Springfield();
+            site.OdbcConnectionString = site.OdbcConnectionString.Replace("127.0.0.1", "otherhost");
+            Assert.Contains("connection error", FacadeManager.VistAIntegrationInterface.TestConnection(site, DataRetrievalMethod.ODBC));
         }
 
         [Fact]
@@ -136,6 +149,30 @@ namespace TORSATRA.Tests.VistaIntegration
             var logs = EndedLogs(lastLog, VistaDataType.FacilityTreatingSpecialty, VistaDataType.WorkFlowTypes);
             Assert.Equal(JobStatus.Failed, logs[VistaDataType.WorkFlowTypes].Status);
             Assert.Equal(JobStatus.Success, logs[VistaDataType.FacilityTreatingSpecialty].Status);
+        }
+
+        // Over the Caché connection (ODBC, and RPC that reads the same settings) of the stand-in database vista-site.db.
+
+        [Fact]
+        public void OdbcOnDemandImportOfAPeriodEndsSuccess()
+        {
+            int lastLog = LastLogId();
+            FacadeManager.VistAIntegrationInterface.RunOnDemand(Springfield(), VistaDataType.Patient, new DateTime(2024, 1, 1), new DateTime(2024, 2, 1), DataRetrievalMethod.ODBC);
+            JobLogInfo log = EndedLogs(lastLog, VistaDataType.Patient)[VistaDataType.Patient];
+            Assert.Equal(JobStatus.Success, log.Status);
+            Assert.Equal(DataRetrievalMethod.ODBC, log.RetrievalMethod);
+        }
+
+        [Fact]
+        public void ScheduledRpcImportEndsSuccess()
+        {
+            // SPRINGFIELD retrieves its facility treating specialties by RPC on the Daily calendar; the RPC
+            // session is the Caché one, whose logs tell ODBC.
+            int lastLog = LastLogId();
+            MoveCalendarToNow("Daily");
+            JobLogInfo log = EndedLogs(lastLog, VistaDataType.FacilityTreatingSpecialty)[VistaDataType.FacilityTreatingSpecialty];
+            Assert.Equal(JobStatus.Success, log.Status);
+            Assert.Equal(JobLaunchType.Scheduler, log.LaunchType);
         }
     }
 }

@@ -15,7 +15,8 @@ namespace TORSATRA.ServicesWrapper.BMService
         List<AdmissionInfo> FilterAdmissions(Guid facilityUid, DateTime filterAdmissionCreationTime, bool isOnlyCurrentWaitingAdmission, bool isOnlyInHouseWaitingAdmission);
 
         [OperationContract]
-        void GetHomePageTORSATRAData(Guid facilityId, string vistaSiteId, string wardIdList, int timeZoneMinutesOffset, DateTime filterAdmissionCreationTime, bool isOnlyCurrentWaitingAdmission, bool isOnlyInHouseWaitingAdmission, IList<DataRetrievalMethod> retrievalMethods, List<VistaDataType> dataTypes, IList<JobStatus> status, out List<BedOccupancyCount> bedOccupancyCount, out List<DataContracts.NewEvent> newEvents, out List<AdmissionInfo> admissions, out DateTime? bpLastRunDate);
+        /// <summary>The home page's data; it returns the last import date (Mono's WCF client loses a nullable out value).</summary>
+        DateTime? GetHomePageTORSATRAData(Guid facilityId, string vistaSiteId, string wardIdList, int timeZoneMinutesOffset, DateTime filterAdmissionCreationTime, bool isOnlyCurrentWaitingAdmission, bool isOnlyInHouseWaitingAdmission, IList<DataRetrievalMethod> retrievalMethods, List<VistaDataType> dataTypes, IList<JobStatus> status, out List<BedOccupancyCount> bedOccupancyCount, out List<DataContracts.NewEvent> newEvents, out List<AdmissionInfo> admissions);
 
         [OperationContract]
         PatientWaitingCount GetPatientsWaitingCount(Guid facilityId, Guid vistaSiteId, string vistaDivisionCode, int timeZoneOffset);
@@ -103,7 +104,12 @@ namespace TORSATRA.ServicesWrapper.BMService
 
         public void GetHomePageTORSATRAData(Guid facilityId, string vistaSiteId, string wardIdList, int timeZoneMinutesOffset, DateTime filterAdmissionCreationTime, bool isOnlyCurrentWaitingAdmission, bool isOnlyInHouseWaitingAdmission, IList<DataRetrievalMethod> retrievalMethods, List<VistaDataType> dataTypes, IList<JobStatus> status, out List<BedOccupancyCount> bedOccupancyCount, out List<DataContracts.NewEvent> newEvents, out List<AdmissionInfo> admissions, out DateTime? bpLastRunDate)
         {
-            base.Channel.GetHomePageTORSATRAData(facilityId, vistaSiteId, wardIdList, timeZoneMinutesOffset, filterAdmissionCreationTime, isOnlyCurrentWaitingAdmission, isOnlyInHouseWaitingAdmission, retrievalMethods, dataTypes, status, out bedOccupancyCount, out newEvents, out admissions, out bpLastRunDate);
+            bpLastRunDate = base.Channel.GetHomePageTORSATRAData(facilityId, vistaSiteId, wardIdList, timeZoneMinutesOffset, filterAdmissionCreationTime, isOnlyCurrentWaitingAdmission, isOnlyInHouseWaitingAdmission, retrievalMethods, dataTypes, status, out bedOccupancyCount, out newEvents, out admissions);
+        }
+
+        DateTime? IBedManagerQueryService.GetHomePageTORSATRAData(Guid facilityId, string vistaSiteId, string wardIdList, int timeZoneMinutesOffset, DateTime filterAdmissionCreationTime, bool isOnlyCurrentWaitingAdmission, bool isOnlyInHouseWaitingAdmission, IList<DataRetrievalMethod> retrievalMethods, List<VistaDataType> dataTypes, IList<JobStatus> status, out List<BedOccupancyCount> bedOccupancyCount, out List<DataContracts.NewEvent> newEvents, out List<AdmissionInfo> admissions)
+        {
+            return base.Channel.GetHomePageTORSATRAData(facilityId, vistaSiteId, wardIdList, timeZoneMinutesOffset, filterAdmissionCreationTime, isOnlyCurrentWaitingAdmission, isOnlyInHouseWaitingAdmission, retrievalMethods, dataTypes, status, out bedOccupancyCount, out newEvents, out admissions);
         }
 
         public PatientWaitingCount GetPatientsWaitingCount(Guid facilityId, Guid vistaSiteId, string vistaDivisionCode, int timeZoneOffset)

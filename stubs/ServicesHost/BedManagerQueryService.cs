@@ -49,11 +49,11 @@ namespace ServicesHost
         /// counts of today's events on the wards (today in the facility's time, given as minutes
         /// from UTC), the waiting list and the last import run of the site.
         /// </summary>
-        public void GetHomePageTORSATRAData(Guid facilityId, string vistaSiteId, string wardIdList, int timeZoneMinutesOffset, DateTime filterAdmissionCreationTime, bool isOnlyCurrentWaitingAdmission, bool isOnlyInHouseWaitingAdmission, IList<DataRetrievalMethod> retrievalMethods, List<VistaDataType> dataTypes, IList<JobStatus> status, out List<BedOccupancyCount> bedOccupancyCount, out List<TORSATRA.DataContracts.NewEvent> newEvents, out List<AdmissionInfo> admissions, out DateTime? bpLastRunDate)
+        public DateTime? GetHomePageTORSATRAData(Guid facilityId, string vistaSiteId, string wardIdList, int timeZoneMinutesOffset, DateTime filterAdmissionCreationTime, bool isOnlyCurrentWaitingAdmission, bool isOnlyInHouseWaitingAdmission, IList<DataRetrievalMethod> retrievalMethods, List<VistaDataType> dataTypes, IList<JobStatus> status, out List<BedOccupancyCount> bedOccupancyCount, out List<TORSATRA.DataContracts.NewEvent> newEvents, out List<AdmissionInfo> admissions)
         {
             bedOccupancyCount = GetPercentageOfOccupancy(vistaSiteId, wardIdList);
             admissions = FilterAdmissions(facilityId, filterAdmissionCreationTime, isOnlyCurrentWaitingAdmission, isOnlyInHouseWaitingAdmission);
-            bpLastRunDate = FilterBPLastRun(vistaSiteId, retrievalMethods, dataTypes, status);
+            var bpLastRunDate = FilterBPLastRun(vistaSiteId, retrievalMethods, dataTypes, status);
 
             var wards = BedManagerStore.Ids(wardIdList);
             var todayStart = DateTime.UtcNow.AddMinutes(timeZoneMinutesOffset).Date.AddMinutes(-timeZoneMinutesOffset);
@@ -64,6 +64,7 @@ namespace ServicesHost
                     .Select(name => new TORSATRA.DataContracts.NewEvent { EventName = name, EventCount = today.Count(e => e.Name == name), TotalCount = today.Count })
                     .ToList();
             }
+            return bpLastRunDate;
         }
 
         /// <summary>

@@ -128,6 +128,7 @@ namespace TORSATRA.Tests.Facade
                     new List<DataRetrievalMethod>(), new List<AdminVistaDataType>(), new List<JobStatus>(), out occupancy, out newEvents, out waiting, out lastRun);
                 Assert.Equal(50, occupancy.Single().OccupancyPercent);
                 Assert.Equal(2, newEvents);
+                Assert.NotNull(lastRun);
                 Assert.Equal(new[] { "Brown, Ann", "Smith, John" }, waiting.Select(a => a.PatientName));
 
                 // Without bed cleaning, its events are not new events.

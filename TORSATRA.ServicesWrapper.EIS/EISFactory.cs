@@ -9,19 +9,21 @@ namespace TORSATRA.ServicesWrapper.EIS
     /// </summary>
     public static class EISFactory
     {
+        private static readonly IEISWrapper forUser = new EISWrapper(true), forService = new EISWrapper(false);
+
         public static IEISWrapper Instance
         {
-            get { return new EISWrapper(true); }
+            get { return forUser; }
         }
 
         public static IEISWrapper InstanceFromWCF
         {
-            get { return new EISWrapper(true); }
+            get { return forUser; }
         }
 
         public static IEISWrapper InstanceWindows
         {
-            get { return new EISWrapper(false); }
+            get { return forService; }
         }
 
         internal static EISServiceClient CreateClient(bool forwardSession)
@@ -31,6 +33,7 @@ namespace TORSATRA.ServicesWrapper.EIS
                 client = new EISServiceClient("EIS");
             if (forwardSession)
                 client.Endpoint.Behaviors.Add(new HttpSessionEndpointBehavior());
+            client.Open();
             return client;
         }
     }

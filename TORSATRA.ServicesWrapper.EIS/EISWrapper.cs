@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.ServiceModel;
 using MinoTia.HL7.ITS;
 using TORSATRA.Facade.Data;
 
@@ -23,7 +24,13 @@ namespace TORSATRA.ServicesWrapper.EIS
 
         private EISServiceClient Client
         {
-            get { return _client ?? (_client = EISFactory.CreateClient(_forwardSession)); }
+            get
+            {
+                var client = _client;
+                if (client == null || client.State == CommunicationState.Faulted)
+                    _client = client = EISFactory.CreateClient(_forwardSession);
+                return client;
+            }
         }
 
         /// <summary>The cache, filled first when it holds no VistA site.</summary>

@@ -8,19 +8,21 @@ namespace TORSATRA.ServicesWrapper.EVS
     /// </summary>
     public static class EVSFactory
     {
+        private static readonly IEVSWrapper forUser = new EVSWrapper(true), forService = new EVSWrapper(false);
+
         public static IEVSWrapper Instance
         {
-            get { return new EVSWrapper(true); }
+            get { return forUser; }
         }
 
         public static IEVSWrapper InstanceFromWCF
         {
-            get { return new EVSWrapper(true); }
+            get { return forUser; }
         }
 
         public static IEVSWrapper InstanceWindows
         {
-            get { return new EVSWrapper(false); }
+            get { return forService; }
         }
 
         internal static EVSServiceClient CreateClient(bool forwardSession)
@@ -30,6 +32,7 @@ namespace TORSATRA.ServicesWrapper.EVS
                 client = new EVSServiceClient("EVS");
             if (forwardSession)
                 client.Endpoint.Behaviors.Add(new HttpSessionEndpointBehavior());
+            client.Open();
             return client;
         }
     }

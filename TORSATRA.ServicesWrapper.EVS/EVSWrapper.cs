@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.ServiceModel;
 using MinoTia.EVS.CTSMAPI;
 using MinoTia.HL7.ITS;
 
@@ -24,7 +25,13 @@ namespace TORSATRA.ServicesWrapper.EVS
 
         private EVSServiceClient Client
         {
-            get { return _client ?? (_client = EVSFactory.CreateClient(_forwardSession)); }
+            get
+            {
+                var client = _client;
+                if (client == null || client.State == CommunicationState.Faulted)
+                    _client = client = EVSFactory.CreateClient(_forwardSession);
+                return client;
+            }
         }
 
         public List<CD> GetCodes(CodeFilterParameters filter)

@@ -10,14 +10,16 @@ namespace TORSATRA.ServicesWrapper.Security
     /// </summary>
     public static class SecurityFactory
     {
+        private static readonly ISecurityWrapper forUser = new SecurityWrapper(true), forService = new SecurityWrapper(false);
+
         public static ISecurityWrapper Instance
         {
-            get { return new SecurityWrapper(true); }
+            get { return forUser; }
         }
 
         public static ISecurityWrapper InstanceWindows
         {
-            get { return new SecurityWrapper(false); }
+            get { return forService; }
         }
 
         internal static AdministrativeFunctionsClient CreateClient(bool forwardSession)
@@ -27,6 +29,7 @@ namespace TORSATRA.ServicesWrapper.Security
                 client = new AdministrativeFunctionsClient("PAP");
             if (forwardSession)
                 client.Endpoint.Behaviors.Add(new HttpSessionEndpointBehavior());
+            client.Open();
             return client;
         }
     }

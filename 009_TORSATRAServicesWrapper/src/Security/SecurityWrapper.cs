@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.ServiceModel;
 using MinoTia.HL7.ITS;
 using MinoTia.Security.Authorization;
 using MinoTia.Security.Authorization.PolicyAdministrationPoint;
@@ -22,7 +23,7 @@ namespace TORSATRA.ServicesWrapper.Security
         private const string SUPER_USERS_ROLE = "SuperUsers";
         private static readonly object fillLock = new object();
         private readonly bool _forwardSession;
-        private IAdministrativeFunctions _client;
+        private AdministrativeFunctionsClient _client;
 
         internal SecurityWrapper(bool forwardSession)
         {
@@ -31,7 +32,13 @@ namespace TORSATRA.ServicesWrapper.Security
 
         public IAdministrativeFunctions AdministrativeFunctionsClient
         {
-            get { return _client ?? (_client = SecurityFactory.CreateClient(_forwardSession)); }
+            get
+            {
+                var client = _client;
+                if (client == null || client.State == CommunicationState.Faulted)
+                    _client = client = SecurityFactory.CreateClient(_forwardSession);
+                return client;
+            }
         }
 
         /// <summary>The cache, filled first when it holds no permission definitions yet.</summary>

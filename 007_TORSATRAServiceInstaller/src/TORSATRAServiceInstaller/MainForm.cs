@@ -9,7 +9,7 @@ namespace TORSATRAServiceInstaller
     /// <summary>
     /// Lets the user choose or type a service name, edit the settings AppSettings stores for it
     /// (binary path, logon, password, startup type), and install or delete that service. Install
-    /// uses the stored settings, so they are saved first.
+    /// stores the window's settings first, as Save does, since it installs from the stored ones.
     /// </summary>
     public partial class MainForm : Form
     {
@@ -71,22 +71,33 @@ namespace TORSATRAServiceInstaller
                 txtBinaryPath.Text = dlgBinaryPath.FileName;
         }
 
-        private void btnSave_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Stores the window's fields as the chosen or typed service's settings; none without a name.
+        /// </summary>
+        private AppSettings SaveSettings()
         {
             AppSettings settings = ChosenSettings();
             if (settings == null)
-                return;
+                return null;
             settings.BinaryPath = txtBinaryPath.Text;
             settings.Logon = txtLogon.Text;
             settings.Password = txtPassword.Text;
             settings.StartupType = (uint)cboStartupType.SelectedIndex;
             LoadServiceNames();
+            return settings;
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            AppSettings settings = SaveSettings();
+            if (settings == null)
+                return;
             ShowResult(settings, true, "The settings of {0} are saved.");
         }
 
         private void btnInstall_Click(object sender, EventArgs e)
         {
-            AppSettings settings = ChosenSettings();
+            AppSettings settings = SaveSettings();
             if (settings == null)
                 return;
             ShowResult(settings, settings.InstallService(), "The service {0} is installed.");

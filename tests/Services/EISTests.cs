@@ -24,9 +24,10 @@ namespace TORSATRA.Tests.Services
             IEISWrapper eis = EISFactory.InstanceWindows;
             Facility facility = eis.GetFacilitiesBySiteNumber("500").Single(f => f.Code == "SPR");
             Assert.Equal(new[] { "Springfield East", "Springfield Main" }, eis.GetDivisions(facility.Id).Select(d => d.Name).OrderBy(n => n));
-            Assert.Equal(new[] { "3 NORTH", "4 SOUTH" }, eis.GetWardsByVistaSiteId(facility.VistaSite.Id).Select(w => w.Name).OrderBy(n => n));
+            // The VistA imports of site 500 add their wards and beds to SPRINGFIELD's.
+            Assert.Superset(new HashSet<string> { "3 NORTH", "4 SOUTH" }, new HashSet<string>(eis.GetWardsByVistaSiteId(facility.VistaSite.Id).Select(w => w.Name)));
 
-            Assert.Equal(3, eis.GetBedsByVista(Springfield).Count);
+            Assert.Superset(new HashSet<string> { "101", "102", "201" }, new HashSet<string>(eis.GetBedsByVista(Springfield).Select(b => b.Ien)));
             Assert.Equal("4S-201-A", eis.GetBed(Id("1b000000", 3), Springfield).Name);
             Assert.Equal("2W-301-A", eis.GetBed("101", Shelbyville).Name);
             Assert.Equal(new[] { "4S-201-A" }, eis.GetBedsInDivision(Id("e0000000", 2), Springfield).Select(b => b.Name));

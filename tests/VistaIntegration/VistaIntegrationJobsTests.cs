@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using MinoTia.HL7.ITS;
 using TORSATRA.Facade;
+using TORSATRA.Facade.Data;
 using TORSATRA.Schedulers.Managers;
 using TORSATRA.ServicesWrapper.BMService;
 using TORSATRA.ServicesWrapper.EIS;
@@ -111,6 +112,44 @@ namespace TORSATRA.Tests.VistaIntegration
             Assert.Equal(new Dictionary<string, string> { { "1", "1" }, { "2", "1" }, { "3", "2" }, { "4", "1" }, { "5", "3" } }, acts);
             // The facade reads the imported acts: patient THREE's admission holds its bed.
             Assert.Contains(FacadeManager.BedInterface.GetOccupiedBeds(new II(Domain, site.Id)), o => o.ActIEN == "4" && o.IsAdmission);
+        }
+
+        /// <summary>The IENs of site 500's wards and the beds each can assign.</summary>
+        private static readonly Dictionary<string, string[]> WardBeds = new Dictionary<string, string[]>
+        {
+            { "1", new[] { "301-A", "301-B", "302-A" } }, { "2", new[] { "302-A" } }, { "3", new[] { "ICU-1", "ICU-2" } }
+        };
+
+        [Theory]
+        [InlineData(DataRetrievalMethod.MDWS)]
+        [InlineData(DataRetrievalMethod.ODBC)]
+        public void WardAndBedImportPutsEachBedInTheWardsWhichCanAssignIt(DataRetrievalMethod method)
+        {
+            var site = Springfield();
+            var siteId = new II(Domain, site.Id);
+            var eis = EISFactory.InstanceWindows;
+            Action import = () =>
+            {
+                int lastLog = LastLogId();
+                FacadeManager.VistAIntegrationInterface.RunOnDemand(site, VistaDataType.WardLocation | VistaDataType.RoomBed, null, null, method);
+                Assert.All(EndedLogs(lastLog, VistaDataType.WardLocation, VistaDataType.RoomBed).Values, l => Assert.Equal(JobStatus.Success, l.Status));
+            };
+
+            import();
+            // Held beds in no ward, as a bed imported before its wards was; ICU-2 held for a patient, which the
+            // site (whose bed hold the tests' configuration does not read) does not tell.
+            foreach (var bed in eis.GetBedsByVistaTrait(siteId).Where(b => b.Name.StartsWith("30") || b.Name.StartsWith("ICU-")))
+                eis.UpdateBed(new Bed { Id = bed.Id, Name = bed.Name, Ien = bed.Ien, VistaSite = bed.VistaSite, IsBedHold = bed.Name == "ICU-2",
+                    WardList = bed.Name == "ICU-2" ? bed.WardList : new List<Ward>() });
+            import();
+
+            var beds = eis.GetBedsByVistaTrait(siteId);
+            foreach (var ward in WardBeds)
+            {
+                II wardId = eis.GetWard(ward.Key, siteId).Id;
+                Assert.Equal(ward.Value, beds.Where(b => b.WardList.Any(w => w.Id.extension == wardId.extension)).Select(b => b.Name).OrderBy(n => n));
+            }
+            Assert.False(beds.Single(b => b.Name == "ICU-2").IsBedHold);
         }
 
         [Fact]

@@ -24,7 +24,10 @@ namespace TORSATRA.VistaWorker2.Writer.Implementation.Concrete.EIS
         }
     }
 
-    /// <summary>Adds the site's beds that the entity service does not hold yet, in the wards which can assign them.</summary>
+    /// <summary>
+    /// Adds the site's beds that the entity service does not hold yet, in the wards which can assign
+    /// them; a bed that it holds takes the wards and bed hold that the site has now, when they differ.
+    /// </summary>
     public class RoomBedWriter : BaseEntityWriter<RoomBed>
     {
         public RoomBedWriter(WriterManager manager) : base(manager)
@@ -34,18 +37,40 @@ namespace TORSATRA.VistaWorker2.Writer.Implementation.Concrete.EIS
         protected override bool Write(RoomBed entity)
         {
             var eis = EISFactory.InstanceWindows;
-            if (eis.GetBed(entity.IEN, Manager.SiteId) != null)
+            var wards = (entity.WardsWhichCanAssign ?? new List<string>()).Select(ien => eis.GetWard(ien, Manager.SiteId)).Where(w => w != null).ToList();
+            bool isBedHold = !string.IsNullOrEmpty(entity.BedHoldPatientIen) && entity.BedHoldPatientIen != "0";
+            var stored = eis.GetBed(entity.IEN, Manager.SiteId);
+            if (stored != null)
+            {
+                if (stored.IsBedHold != isBedHold || !WardIds(stored.WardList).SetEquals(WardIds(wards)))
+                    eis.UpdateBed(new FacadeData.Bed
+                    {
+                        Id = stored.Id,
+                        Name = stored.Name,
+                        Ien = stored.Ien,
+                        NurseAssignment = stored.NurseAssignment,
+                        IsBedHold = isBedHold,
+                        VistaSite = stored.VistaSite,
+                        WardList = wards,
+                        CommentList = stored.CommentList
+                    });
                 return false;
+            }
             var bed = new FacadeData.Bed
             {
                 Name = entity.Name,
                 Ien = entity.IEN,
-                IsBedHold = !string.IsNullOrEmpty(entity.BedHoldPatientIen) && entity.BedHoldPatientIen != "0",
+                IsBedHold = isBedHold,
                 VistaSite = new FacadeData.VistaSite { Id = Manager.SiteId },
-                WardList = (entity.WardsWhichCanAssign ?? new List<string>()).Select(ien => eis.GetWard(ien, Manager.SiteId)).Where(w => w != null).ToList()
+                WardList = wards
             };
             EIS_EVSLockWrapper.InsertBed(bed, Manager.Site.Name);
             return true;
+        }
+
+        private static HashSet<string> WardIds(IEnumerable<FacadeData.Ward> wards)
+        {
+            return new HashSet<string>((wards ?? new List<FacadeData.Ward>()).Select(w => w.Id.extension));
         }
     }
 

@@ -38,6 +38,7 @@ namespace TORSATRA.Tests
             Assert.Equal(new[] { "1", "2", "3", "4" }, movements.Select(m => m.IEN));
             var transfer = movements[2];
             Assert.Equal(new DateTime(2024, 1, 16, 8, 0, 0), transfer.DateTime);
+            Assert.Equal(new[] { "2", "1", "2" }, new[] { transfer.TransactionTypeId, transfer.PatientIen, transfer.TypeOfMovementIen });
             Assert.Equal("3 SOUTH", transfer.Ward.Name);
             Assert.Equal("302-A", transfer.Bed.Name);
             Assert.Equal(new[] { "3 NORTH", "3 SOUTH" }, transfer.Bed.Wards.Select(w => w.Name));

@@ -159,6 +159,8 @@ namespace TORSATRA.VistaIntegration.Cache
                 DateTime = Date(r["DATE_TIME"]).GetValueOrDefault(),
                 EnteredOnDateTime = Date(r["ENTERED_ON"]),
                 TransactionTypeId = Text(r["TRANSACTION_TYPE"]),
+                PatientIen = Text(r["PATIENT"]),
+                TypeOfMovementIen = Text(r["TYPE_OF_MOVEMENT"]),
                 CurrentAdmissionIen = Text(r["CURRENT_ADMISSION"]),
                 WardLocationId = Text(r["WARD_LOCATION"]),
                 RoomBedId = Text(r["ROOM_BED"])

@@ -123,7 +123,6 @@ namespace TORSATRA.VistaIntegration.Cache
     public static string ReplaceQuery(TORSATRA.VistaIntegration.Cache.Commands.CacheCommandInfo commandInfo, string commandQuery)
     {
       string returnQuery = commandQuery;
-      bool ienPlaced = new[] { Commands.Constants.PATIENT_MOVEMENT_PATIENT_IEN, Commands.Constants.PATIENT_IEN, Commands.Constants.PATIENT_MOVEMENT_IENS, Commands.Constants.CANCELLED_ORDER_IENS }.Any(commandQuery.Contains);
 
       if (returnQuery.Contains("[ROW_COUNT]"))
       {
@@ -137,17 +136,17 @@ namespace TORSATRA.VistaIntegration.Cache
 
       if (commandInfo.StartDate.HasValue && returnQuery.Contains("[START_DATE]"))
       {
-        returnQuery = returnQuery.Replace("[START_DATE]", "'" + commandInfo.StartDate.Value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'");
+        returnQuery = returnQuery.Replace("[START_DATE]", "'" + commandInfo.StartDate.Value.ToString() + "'");
       }
 
       if (commandInfo.EndDate.HasValue && returnQuery.Contains("[END_DATE]"))
       {
-        returnQuery = returnQuery.Replace("[END_DATE]", "'" + commandInfo.EndDate.Value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'");
+        returnQuery = returnQuery.Replace("[END_DATE]", "'" + commandInfo.EndDate.Value.ToString() + "'");
       }
 
       if (commandInfo.StartDate.HasValue && returnQuery.Contains("[PATIENT_MOVEMENT_DATE_TIME]"))
       {
-        returnQuery = returnQuery.Replace("[PATIENT_MOVEMENT_DATE_TIME]", "'" + commandInfo.StartDate.Value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'");
+        returnQuery = returnQuery.Replace("[PATIENT_MOVEMENT_DATE_TIME]", "'" + commandInfo.StartDate.Value.ToString() + "'");
       }
 
       if (returnQuery.Contains("[PATIENT_MOVEMENT_TRANSACTION]"))
@@ -185,8 +184,8 @@ namespace TORSATRA.VistaIntegration.Cache
         returnQuery = returnQuery.Replace("[PATIENT_SSNS]", TORSATRA.Utils.SecureStringUtils.ConvertToUnsecureString(TORSATRA.Utils.SecureStringUtils.ConvertToSecureString(commandInfo.PatientSsns)));
       }
 
-      // replace IENS, unless a placeholder above took the IEN
-      if (!ienPlaced) returnQuery = ReplaceQueryIen(commandInfo, returnQuery);
+      // replace IENS
+      returnQuery = ReplaceQueryIen(commandInfo, returnQuery);
 
       // replace ORDERABLE ITEMS IENS
       returnQuery = ReplaceQueryOrderableItemsIen(commandInfo, returnQuery);

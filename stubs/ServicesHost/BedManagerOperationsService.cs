@@ -3,7 +3,7 @@
 // cleaning requests (with their new events and the EMS notified icon), bed unavailability and its
 // history, icon flags, signed-in users, patient locations, transfers, waiting list items, VistA
 // import job logs and bookkeeping, and levels of care. The VistA integration's own writes of
-// events and orders are not served yet.
+// events and orders are in BedManagerOperationsService.VistA.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;

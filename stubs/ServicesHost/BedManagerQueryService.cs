@@ -3,7 +3,7 @@
 // since): the bed board (occupancy from the current admissions of the given wards, bed
 // availability, cleaning, staff, icons and waiting patients), bed cleaning lists, the waiting list
 // and its counts, transfers from community hospitals, acts, evacuation lists, icons, EMS staff and
-// VistA import job logs. The VistA integration's own queries are not served yet.
+// VistA import job logs. The VistA integration's own queries are in BedManagerQueryService.VistA.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,8 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
-using System.ServiceModel;
 using System.Xml.Serialization;
 using MinoTia.HL7.ITS;
 using TORSATRA.DataContracts;
@@ -87,12 +85,6 @@ namespace ServicesHost
                 }
                 return store;
             }
-        }
-
-        /// <summary>The fault of an operation that the stand-ins do not serve yet (they send exception details, so callers see this text).</summary>
-        public static FaultException NotServed([CallerMemberName] string operation = null)
-        {
-            return new FaultException(operation + " is not served yet by the bed manager stand-in.");
         }
 
         /// <summary>The ids (extensions) of a comma or semicolon separated list, compared ignoring case; an empty list holds none.</summary>

@@ -31,8 +31,8 @@ namespace MinoTia.HL7.CDA
 			public System.String _nullFlavor;
 				
 			/// <summary>
-			/// A typeCode equal to the DefaultValue is left out on write. The field starts at the
-			/// enum's zero value, because no initializer or constructor sets it.
+			/// A typeCode equal to the DefaultValue is left out on write. The field starts at that
+			/// value, INF.
 			/// </summary>
 			[DataMember(Name = "typeCode")]
 			[DefaultValue(ITS.ParticipationType.Val_INF)]

@@ -27,8 +27,8 @@ namespace MinoTia.HL7.CDA
         public string _nullFlavor;
 
         /// <summary>
-        /// DefaultValue only tells the XML serializer to leave typeCode out when it equals PRD. It
-        /// does not set the field, which starts as the enum's zero value.
+        /// DefaultValue tells the XML serializer to leave typeCode out when it equals PRD, the
+        /// value the field starts with.
         /// </summary>
         [DefaultValue(ParticipationType.PRD)]
         [EditorBrowsable(EditorBrowsableState.Advanced)]

@@ -38,8 +38,8 @@ namespace MinoTia.HL7.CDA
 		}
 
 		/// <summary>
-		/// XmlSerializer omits typeCode when the value equals SPC. The field has no initializer, so
-		/// a new instance starts at the enum's zero-valued member.
+		/// XmlSerializer omits typeCode when the value equals SPC, the value a new instance starts
+		/// with.
 		/// </summary>
 		[XmlAttribute("typeCode")]
 		[DefaultValue(ParticipationType.SPC)]

@@ -136,9 +136,9 @@ namespace TORSATRA.Tests.VistaIntegration
             };
 
             import();
-            // Held beds in no ward, as a bed imported before its wards was; ICU-2 held for a patient, which the
+            // Held beds in no ward, as a bed imported before its wards were; ICU-2 held for a patient, which the
             // site (whose bed hold the tests' configuration does not read) does not tell.
-            foreach (var bed in eis.GetBedsByVistaTrait(siteId).Where(b => b.Name.StartsWith("30") || b.Name.StartsWith("ICU-")))
+            foreach (var bed in eis.GetBedsByVistaTrait(siteId).Where(b => WardBeds.Values.Any(names => names.Contains(b.Name))))
                 eis.UpdateBed(new Bed { Id = bed.Id, Name = bed.Name, Ien = bed.Ien, VistaSite = bed.VistaSite, IsBedHold = bed.Name == "ICU-2",
                     WardList = bed.Name == "ICU-2" ? bed.WardList : new List<Ward>() });
             import();

@@ -134,10 +134,8 @@ namespace TORSATRA.Security.DurableIssuedToken
                             if (key.SessionId == entrySessionId && reader.Name.Equals("Attribute"))
                             {
                                 // GetAttribute returns null when the element has attributes but no
-                                // Name, and calling Equals on that null throws
-                                // NullReferenceException, which the XmlException handler does not
-                                // catch.
-                                if (reader.HasAttributes && (reader.GetAttribute("Name").Equals("UserSID")))
+                                // Name; such an element is simply not a match.
+                                if (reader.HasAttributes && "UserSID".Equals(reader.GetAttribute("Name")))
                                 {
                                     // Reads the text content of the first matching element of the
                                     // session only; later entries with the same attribute are ignored.

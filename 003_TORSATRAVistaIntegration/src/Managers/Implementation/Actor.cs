@@ -182,15 +182,20 @@ namespace TORSATRA.VistaIntegration.Managers.Implementation
         }
         public void ClearTaskLists()
         {
+            Task[] running;
             lock (LockThis)
             {
-                // Blocks while holding the lock until every running task ends, so EndExecuteTask
-                // calls from those tasks must not wait on this lock or this deadlocks.
-                Task.WaitAll(_runningTasks.Values.ToArray());
+                running = _runningTasks.Values.ToArray();
+            }
+            // Waits outside the lock until every running task ends, so timer callbacks and
+            // EndExecuteTask calls from those tasks can still take this lock.
+            Task.WaitAll(running);
+            lock (LockThis)
+            {
                 // Disposing a task that never started throws, such as one still waiting on its
                 // timer.
-                _runningTasks.Values.ForEach(s => s.Dispose());
-                _waitingTasks.Values.ForEach(s => s.ForEach(a => a.Dispose()));
+                _runningTasks.Values.Where(t => t.IsCompleted).ToList().ForEach(s => s.Dispose());
+                _waitingTasks.Values.ForEach(s => s.Where(t => t.IsCompleted).ToList().ForEach(a => a.Dispose()));
                 _runningTasks = new Dictionary<VistaDataType, Task>();
                 _waitingTasks = new Dictionary<VistaDataType, List<Task>>();
             }

@@ -149,9 +149,10 @@ namespace TORSATRA.VistaIntegration.Operations
 
                 // These types write into the EncounterForProblem audit entry, so their counts add
                 // up in one job log.
-                if (type == VistaDataType.ProgressNote || type == VistaDataType.Order ||
+                if ((type == VistaDataType.ProgressNote || type == VistaDataType.Order ||
                     type == VistaDataType.MedicationAdministration ||
                     type == VistaDataType.MedicationPrescription || type == VistaDataType.PatientMovementInOut)
+                    && !Parameters.Any(s => s.Type == type))
                     type = VistaDataType.EncounterForProblem;
 
                 while (processor.HasMoreEntries)
@@ -216,7 +217,8 @@ namespace TORSATRA.VistaIntegration.Operations
                     // for EncounterForProblem, 2 for Patient, and 1 for every other type. Changing
                     // how many types map to the entry means changing these counts too.
                     if ((type != VistaDataType.EncounterForProblem && type != VistaDataType.Patient)
-                        || (type == VistaDataType.EncounterForProblem && eventArgsList[type].CompletedOperations == 5)
+                        || (type == VistaDataType.EncounterForProblem && eventArgsList[type].CompletedOperations ==
+                            5 - Parameters.Select(s => s.Type).Distinct().Count(IsEncounterRelated))
                         || (type == VistaDataType.Patient && eventArgsList[type].CompletedOperations == 2))
                     {
                         FinaliseAuditLog(eventArgsList[type]);
@@ -236,6 +238,13 @@ namespace TORSATRA.VistaIntegration.Operations
                 Logger.LogFormat(TorsatraLogger.Level.Debug,
                                  "{0} - {1} - BaseOperation - Exit processing entities", VistASite.Name, param.Type.ToString());
             }
+        }
+
+        private static bool IsEncounterRelated(VistaDataType type)
+        {
+            return type == VistaDataType.ProgressNote || type == VistaDataType.Order ||
+                   type == VistaDataType.MedicationAdministration ||
+                   type == VistaDataType.MedicationPrescription || type == VistaDataType.PatientMovementInOut;
         }
 
         protected delegate void ProcessTypeCallback(VistaDataType type,
@@ -320,7 +329,8 @@ namespace TORSATRA.VistaIntegration.Operations
                 if (type == VistaDataType.Order || type == VistaDataType.PatientMovementInOut)
                 {
                     // Order and PatientMovementInOut look one month past the window end.
-                    currentDateTime = currentDateTime.Value.AddMonths(1);
+                    if (currentDateTime.HasValue)
+                        currentDateTime = currentDateTime.Value.AddMonths(1);
                 }
                 if (type == VistaDataType.PatientMovementInOut)
                 {

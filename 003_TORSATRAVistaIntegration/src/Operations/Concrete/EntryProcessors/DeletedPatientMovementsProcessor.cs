@@ -452,7 +452,7 @@ namespace TORSATRA.VistaIntegration.Operations.Concrete.EntryProcessors
                             {
                                 PatientMovement patientMovementTmp = null;
                                 tranDec = 0;
-                                foreach (string item in missingAdmissions)
+                                foreach (string item in missingAdmissions.Distinct())
                                 {
                                     if (!String.IsNullOrEmpty(item))
                                     {
@@ -465,9 +465,9 @@ namespace TORSATRA.VistaIntegration.Operations.Concrete.EntryProcessors
                                             // GetMovementsForIens uses for admissions.
                                             if (!(tranDec >= 1 && tranDec <= 1.1M) || !String.IsNullOrEmpty(patientMovementTmp.WardLocationId) || !String.IsNullOrEmpty(patientMovementTmp.RoomBedId))
                                             {
-                                                // The same admission can appear more than once when
-                                                // several movements point to it, since neither the
-                                                // IEN list nor this result is de-duplicated.
+                                                // Each missing admission is added once, even when
+                                                // several movements point to it, since the result
+                                                // is de-duplicated before this loop.
                                                 processor.Entries.Add(patientMovementTmp);
                                             }
                                         }

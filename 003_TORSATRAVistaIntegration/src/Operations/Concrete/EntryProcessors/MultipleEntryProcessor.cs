@@ -81,14 +81,18 @@ namespace TORSATRA.VistaIntegration.Operations.Concrete.EntryProcessors
         #region IEntityProcessor Members
 
         /// <summary>
-        /// Always reads from the child at the current index; no other code shown changes it, so it
-        /// stays at the first child.
+        /// Reads from the child at the current index, moving on past children that have no entries
+        /// left.
         /// </summary>
         public string ProcessNextEntry()
         {
             // Throws when no child has entries left; callers must check HasMoreEntries first.
             if (!this.HasMoreEntries) throw new InvalidOperationException();
             this.hasMoreEntries = null;
+            while (!this.entriesProcessor[index].HasMoreEntries)
+            {
+                index++;
+            }
             return this.entriesProcessor[index].ProcessNextEntry();
         }
         #endregion

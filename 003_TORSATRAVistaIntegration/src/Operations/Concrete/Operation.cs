@@ -308,11 +308,11 @@ namespace TORSATRA.VistaIntegration.Operations.Concrete
                 patientsToUpdateData.ForEach(s =>
                 {
                     // FirstOrDefault returns null when the clinical system gives back no switch
-                    // for this IEN. The comparison on the next line dereferences that result.
+                    // for this IEN. Such an entry is skipped.
                     var vistaBedSwitch = vistaBedSwitches.Where(a => a.Ien == s.b.MovementIen).FirstOrDefault();
                     // Names can differ while the IENs still match. Only a real change of bed or
                     // ward IEN leads to a write.
-                    if ((s.torsatraBedSwitch.BedIEN != vistaBedSwitch.RoomBedIen) || (s.torsatraBedSwitch.WardIEN != vistaBedSwitch.WardIen))
+                    if (vistaBedSwitch != null && ((s.torsatraBedSwitch.BedIEN != vistaBedSwitch.RoomBedIen) || (s.torsatraBedSwitch.WardIEN != vistaBedSwitch.WardIen)))
                     {
                         // The info bucket is created lazily, so a "BedSwitch" entry appears in the
                         // audit only when at least one switch is processed.
@@ -682,11 +682,12 @@ namespace TORSATRA.VistaIntegration.Operations.Concrete
             {
                 Task.Factory.StartNew(() =>
                 {
-                    // When the setting is off, this task does nothing and ProcessUpdatingPatients
-                    // never runs. In that case it never adds its completion to the Patient count
-                    // of 2.
+                    // When the setting is off, ProcessUpdatingPatients never runs. In that case
+                    // this task adds its completion to the Patient count of 2 directly.
                     if (IsUpdatePatientsEnabled)
                         ProcessUpdatingPatients();
+                    else
+                        CompleteSkippedPatientUpdate();
                 }),
                 Task.Factory.StartNew(TaskNewPatients),
             };
@@ -718,6 +719,33 @@ namespace TORSATRA.VistaIntegration.Operations.Concrete
             }
             logger.LogFormat(TorsatraLogger.Level.DEBUG, @"{0} - {1} - Operation Patients - After wait tasks", VistASite.Name, 
                     DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt"));
+        }
+
+        private void CompleteSkippedPatientUpdate()
+        {
+            var param = Parameters.FirstOrDefault(s => s.Type == VistaDataType.Patient);
+            if (param == null)
+            {
+                return;
+            }
+
+            lock (eventArgsList)
+            {
+                if (!eventArgsList.ContainsKey(VistaDataType.Patient))
+                {
+                    eventArgsList.Add(param.Type, new ParameterEventArgs(param));
+                    eventArgsList[param.Type].State = ParameterEventArgs.OperationState.Running;
+                    eventArgsList[param.Type].CompletedOperations = 0;
+                    OnTypeUpdating(eventArgsList[param.Type]);
+                }
+
+                eventArgsList[VistaDataType.Patient].CompletedOperations += 1;
+                if (eventArgsList[VistaDataType.Patient].CompletedOperations == 2)
+                {
+                    base.FinaliseAuditLog(eventArgsList[VistaDataType.Patient]);
+                    eventArgsList.Remove(VistaDataType.Patient);
+                }
+            }
         }
 
         private void TaskNewPatients()

@@ -38,8 +38,9 @@ namespace TORSATRA.VistaIntegration.Mdws.Commands.Concrete.WF
 
                 var result = session.List<PatientMovement>(param);
 
-                // Throws when nothing is found, since Entity is read from a default entry.
-                return result.SingleOrDefault().Entity;
+                // Returns null when nothing is found.
+                var found = result.SingleOrDefault();
+                return found == null ? null : found.Entity;
             }
 
             // The trailing comma forms the IENS for a top-level entry.

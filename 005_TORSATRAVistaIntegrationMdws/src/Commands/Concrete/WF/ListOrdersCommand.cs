@@ -379,18 +379,28 @@ namespace TORSATRA.VistaIntegration.Mdws.Commands.Concrete.WF
                                         partWithHour = part + "." + hour.ToString();
                                     }
                                     builder.Partial(partWithHour);
-                                    try
+                                    builder.From(startIen);
+                                    var hourAgain = true;
+                                    while (hourAgain)
                                     {
-                                        orders = session.ListAllSubEntities<OrderAction, Order>(builder.Build(), displayParam, "");
-                                        this.AddToResult(orders.Select(s => s.Entity), distinctOrders, result);
+                                        try
+                                        {
+                                            orders = session.ListAllSubEntities<OrderAction, Order>(builder.Build(), displayParam, "");
+                                            var hourAdded = this.AddToResult(orders.Select(s => s.Entity), distinctOrders, result);
 
-                                        Tracer.TraceMessage("ListOrdersCommand with part: " + partWithHour + " Result count: " + ((orders != null)? orders.Count().ToString() : "0"));
-                                    }
-                                    catch (Exception hourEx)
-                                    {
-                                        Tracer.TraceMessage(this.VistaSite.Name + " - ListOrdersCommand by orderable items Exception for partial with hour: " + partWithHour);
-                                        Tracer.TraceException(hourEx);
-                                        throw hourEx;
+                                            Tracer.TraceMessage("ListOrdersCommand with part: " + partWithHour + " Result count: " + ((orders != null)? orders.Count().ToString() : "0"));
+                                            hourAgain = this.MaxCount == orders.Count() && hourAdded > 0;
+                                            if (hourAgain)
+                                            {
+                                                builder.From(orders.Last().Entity.DateTimeOrdered.AddSeconds(-1).ToInternalFormat());
+                                            }
+                                        }
+                                        catch (Exception hourEx)
+                                        {
+                                            Tracer.TraceMessage(this.VistaSite.Name + " - ListOrdersCommand by orderable items Exception for partial with hour: " + partWithHour);
+                                            Tracer.TraceException(hourEx);
+                                            throw hourEx;
+                                        }
                                     }
                                 }
                                 
@@ -405,7 +415,7 @@ namespace TORSATRA.VistaIntegration.Mdws.Commands.Concrete.WF
                         }
 
                         logger.LogFormat(TorsatraLogger.Level.TRACE, "AddOrdersFilterByOrderableItems: count - {0} day {1}", added, part);
-                        again = (this.MaxCount == added);
+                        again = (this.MaxCount == orders.Count() && added > 0);
                         if (again)
                         {
                             var time = result.Last().DateTimeOrdered;
@@ -503,16 +513,26 @@ namespace TORSATRA.VistaIntegration.Mdws.Commands.Concrete.WF
                                     partWithHour = part + "." + hour.ToString();
                                 }
                                 builder.Partial(partWithHour);
-                                try
+                                builder.From(startIen);
+                                var hourAgain = true;
+                                while (hourAgain)
                                 {
-                                    orders = session.ListAllSubEntities<OrderAction, Order>(builder.Build(), displayParam, "");
-                                    this.AddToResult(orders.Select(s => s.Entity), distinctOrders, result);
-                                }
-                                catch (Exception hourEx)
-                                {
-                                    Tracer.TraceMessage(this.VistaSite.Name + " - ListOrdersCommand Anticipated Exception for partial with hour: " + partWithHour);
-                                    Tracer.TraceException(hourEx);
-                                    throw hourEx;
+                                    try
+                                    {
+                                        orders = session.ListAllSubEntities<OrderAction, Order>(builder.Build(), displayParam, "");
+                                        var hourAdded = this.AddToResult(orders.Select(s => s.Entity), distinctOrders, result);
+                                        hourAgain = this.MaxCount == orders.Count() && hourAdded > 0;
+                                        if (hourAgain)
+                                        {
+                                            builder.From(orders.Last().Entity.DateTimeOrdered.AddSeconds(-1).ToInternalFormat());
+                                        }
+                                    }
+                                    catch (Exception hourEx)
+                                    {
+                                        Tracer.TraceMessage(this.VistaSite.Name + " - ListOrdersCommand Anticipated Exception for partial with hour: " + partWithHour);
+                                        Tracer.TraceException(hourEx);
+                                        throw hourEx;
+                                    }
                                 }
                             }
 
@@ -523,7 +543,7 @@ namespace TORSATRA.VistaIntegration.Mdws.Commands.Concrete.WF
                     }
 
                     logger.LogFormat(TorsatraLogger.Level.TRACE, "AddAnticipatedDischargeOrders: count - {0} day {1}", added, part);
-                    again = (this.MaxCount == added);
+                    again = (this.MaxCount == orders.Count() && added > 0);
                     if (again)
                     {
                         var time = result.Last().DateTimeOrdered;

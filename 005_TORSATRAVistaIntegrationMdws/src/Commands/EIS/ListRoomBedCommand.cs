@@ -20,9 +20,7 @@ namespace TORSATRA.VistaIntegration.Mdws.Commands.EIS
             // The identifier writes b^c^X, where X collects the positive subscripts under the W
             // node joined by commas.
             string ret = "S X=\"\", b=Y, c=100" +
-                " I $D(^DG(405.4,Y,\"W\",0))" +
-                " S a=\"\"" +
-                " F  S a=$O(^DG(405.4,Y,\"W\",a)) Q:a=\"\"  I a>0 S X=X_\",\"_a" +
+                " X:$D(^DG(405.4,Y,\"W\",0)) \"S a=\"\"\"\" F  S a=$O(^DG(405.4,Y,\"\"W\"\",a)) Q:a=\"\"\"\"  I a>0 S X=X_\"\",\"\"_a\"" +
                "  D EN^DDIOL(b_U_c_U_X)";
             return ret;
         }

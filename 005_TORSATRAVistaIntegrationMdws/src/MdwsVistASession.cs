@@ -192,7 +192,8 @@ namespace TORSATRA.VistaIntegration.Mdws
             // not leave the remote connection held.
             if (result.fault != null)
             {
-                _client.disconnect();
+                if (result.fault.message != "That site id is in use")
+                    _client.disconnect();
                 OnFault(result.fault);
             }
         }

@@ -55,7 +55,8 @@ namespace TORSATRA.VistaIntegration.Mdws
             var channel = channelFactory.CreateChannel();
             try
             {
-                channelFactory.Open();
+                if (channelFactory.State == CommunicationState.Created)
+                    channelFactory.Open();
                 action(channel);
                 channelFactory.Close();
             }

@@ -367,6 +367,7 @@ namespace Jalvelin.Common
 			Int32 int32Value = (Int32)settingValue;
 		
 			m_CurrKey.SetValue(setting, int32Value);
+			ret = _CheckSetValueSuccess(setting, int32Value);
 		
 			return ret;
 		}
@@ -376,6 +377,7 @@ namespace Jalvelin.Common
 			bool	ret = false;
 			
 			m_CurrKey.SetValue(setting, nnData);
+			ret = _CheckSetValueSuccess(setting, nnData);
 					
 			return ret;
 		}

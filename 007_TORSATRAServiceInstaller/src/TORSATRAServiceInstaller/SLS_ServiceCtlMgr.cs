@@ -134,6 +134,7 @@ namespace TORSATRAServiceInstaller
 					}
 					else
 					{
+						CloseServiceHandle(sv_handle);
 						CloseServiceHandle(sc_handle);						
 					}					
 				}
@@ -177,6 +178,7 @@ namespace TORSATRAServiceInstaller
                     }
                     else
                     {
+                        CloseServiceHandle(sv_handle);
                         CloseServiceHandle(sc_handle);
                     }
                 }
@@ -213,6 +215,7 @@ namespace TORSATRAServiceInstaller
 						// A nonzero result from DeleteService means success.
 						if(retVal!=0)
 						{
+                            CloseServiceHandle(sv_handle);
                             CloseServiceHandle(scman);
 							ret=true;
 						}
@@ -221,6 +224,7 @@ namespace TORSATRAServiceInstaller
 							// The error is read before closing the manager handle, so the
 							// DeleteService failure code is the one kept.
 							this.m_LastError = GetLastError();
+							CloseServiceHandle(sv_handle);
 							CloseServiceHandle(scman);
 							ret=false;
 						}						

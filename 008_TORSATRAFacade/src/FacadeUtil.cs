@@ -44,15 +44,14 @@ namespace TORSATRA.Facade
         }
         /// <summary>
         /// Keeps items whose code starts with the site code. A null site code throws at the Length
-        /// call, and a code shorter than the site code makes Substring throw
-        /// ArgumentOutOfRangeException.
+        /// call, and items with a null code are skipped.
         /// </summary>
         public static IList<CDWithProperties> GetOrderableItem(IEVSWrapper EVS, string vistASiteCode)
         {
 
             int vistaSiteCodeLength = vistASiteCode.Length;
             IList<CDWithProperties> result = GetOrderableItemsFromEVS(EVS);
-            IList<CDWithProperties> EVSOrderList = result.Where(item => item.code.Substring(0, vistaSiteCodeLength) == vistASiteCode).ToList();
+            IList<CDWithProperties> EVSOrderList = result.Where(item => item.code != null && item.code.Length >= vistaSiteCodeLength && item.code.StartsWith(vistASiteCode, StringComparison.Ordinal)).ToList();
 
             return EVSOrderList;
 
@@ -166,12 +165,11 @@ namespace TORSATRA.Facade
                             }
                             else
                             {
-                                // The custom zone has a fixed offset taken at the current moment.
-                                // Example: a -5h offset with LocalTimeAdjust 1 gives -4h. It has
-                                // no daylight rules, and the cached zone keeps that offset even
-                                // after the real zone changes offset.
-                                TimeSpan utcoffset = timeZone.GetUtcOffset(TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, timeZone));
-                                TimeZoneInfo customTimeZone = TimeZoneInfo.CreateCustomTimeZone("CTZ", utcoffset + TimeSpan.FromHours(siteInfoConf.LocalTimeAdjust), "Custom Time Zone", "CustomTimeZone");
+                                // The custom zone is the facility zone's base offset shifted by
+                                // LocalTimeAdjust, keeping the facility zone's daylight rules.
+                                // Example: a -5h offset with LocalTimeAdjust 1 gives -4h.
+                                TimeSpan utcoffset = timeZone.BaseUtcOffset;
+                                TimeZoneInfo customTimeZone = TimeZoneInfo.CreateCustomTimeZone("CTZ", utcoffset + TimeSpan.FromHours(siteInfoConf.LocalTimeAdjust), "Custom Time Zone", "CustomTimeZone", "CustomTimeZone", TimeZoneUtil.DaylightRules(timeZone));
                                 TimeZoneUtil.CacheTimeZoneForFacility(facilityId, customTimeZone);
                                 return customTimeZone;
                             }

@@ -53,6 +53,24 @@ namespace TORSATRA.Tests.Facade
             Assert.Equal(new DateTime(2026, 12, 1, 12, 0, 0), stay.Discharged);
             DateTimeConverter.ConvertDateToUTC(stay, springfield);
             Assert.Equal(new DateTime(2026, 7, 1, 16, 0, 0), stay.Admitted);
+
+            // A local time adjust shifts the zone by its hours in summer and in winter alike.
+            var chicago = new II("TORSATRA", "d0000000-0000-0000-0000-000000000002");
+            var settings = FacadeManager.ConfigurationInterface.GetFacilitySettings(chicago);
+            settings.LocalTimeAdjust = 1;
+            FacadeManager.ConfigurationInterface.SaveFacilitySettings(chicago, settings);
+            try
+            {
+                stay = new Stay { Admitted = new DateTime(2026, 7, 1, 16, 0, 0), Discharged = new DateTime(2026, 12, 1, 17, 0, 0) };
+                FacadeUtil.ConvertDateFromUTC(stay, chicago);
+                Assert.Equal(new DateTime(2026, 7, 1, 12, 0, 0), stay.Admitted);
+                Assert.Equal(new DateTime(2026, 12, 1, 12, 0, 0), stay.Discharged);
+            }
+            finally
+            {
+                settings.LocalTimeAdjust = 0;
+                FacadeManager.ConfigurationInterface.SaveFacilitySettings(chicago, settings);
+            }
         }
 
         [Fact]

@@ -187,7 +187,7 @@ namespace TORSATRA.Facade.Implementation
                 IList<Patient> PatientsInformation = new List<Patient>();
 
                 // All patients are fetched in one batch. Transfers with a null or Guid.Empty
-                // patient id are left out here, but the matching loop below still reads
+                // patient id are left out here, and the matching loop below skips a null
                 // transfer.PatientId.
                 PatientsInformation = EISFactory.InstanceFromWCF.GetPatientsByIds(listTi
                                     .Select(bi => bi.PatientId)
@@ -196,7 +196,7 @@ namespace TORSATRA.Facade.Implementation
 
                 foreach (TransferInfo transfer in listTi)
                 {
-                    Patient patient = PatientsInformation.Where(b => b.Id.extension.Equals(transfer.PatientId.extension, StringComparison.InvariantCultureIgnoreCase) && b.Id.root.Equals(transfer.PatientId.root, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
+                    Patient patient = transfer.PatientId == null ? null : PatientsInformation.Where(b => b.Id.extension.Equals(transfer.PatientId.extension, StringComparison.InvariantCultureIgnoreCase) && b.Id.root.Equals(transfer.PatientId.root, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
 
                     if (patient != null)
                     {
@@ -325,7 +325,7 @@ namespace TORSATRA.Facade.Implementation
                         {
                             transfer.FacilityTimeZoneCode = facilityTimeZoneCodes[transfer.FacilityFrom.Id.extension];
                         }
-                        Patient patient = PatientsInformation.Where(b => b.Id.extension.Equals(transfer.PatientId.extension, StringComparison.InvariantCultureIgnoreCase) && b.Id.root.Equals(transfer.PatientId.root, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
+                        Patient patient = transfer.PatientId == null ? null : PatientsInformation.Where(b => b.Id.extension.Equals(transfer.PatientId.extension, StringComparison.InvariantCultureIgnoreCase) && b.Id.root.Equals(transfer.PatientId.root, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
 
                         if (patient != null)
                         {
@@ -434,7 +434,7 @@ namespace TORSATRA.Facade.Implementation
                         {
                             dv.FacilityToTimeZoneCode = facilityTimeZoneCodes[dv.FacilityTo.Id.extension.ToLower()];
                         }
-                        Patient patient = PatientsInformation.Where(b => b.Id.extension.Equals(dv.PatientId.extension, StringComparison.InvariantCultureIgnoreCase) && b.Id.root.Equals(dv.PatientId.root, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
+                        Patient patient = dv.PatientId == null ? null : PatientsInformation.Where(b => b.Id.extension.Equals(dv.PatientId.extension, StringComparison.InvariantCultureIgnoreCase) && b.Id.root.Equals(dv.PatientId.root, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
 
                         if (patient != null)
                         {
@@ -719,7 +719,7 @@ namespace TORSATRA.Facade.Implementation
                         }
                     }
 
-                    Patient patient = PatientDataList.Where(b => b.Id.extension.Equals(item.PatientId.extension, StringComparison.InvariantCultureIgnoreCase) && b.Id.root.Equals(item.PatientId.root, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
+                    Patient patient = item.PatientId == null ? null : PatientDataList.Where(b => b.Id.extension.Equals(item.PatientId.extension, StringComparison.InvariantCultureIgnoreCase) && b.Id.root.Equals(item.PatientId.root, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
 
                     // The name and gender filters are skipped when no patient matched, but such
                     // rows are still dropped further down, because only rows with a patient are
@@ -803,7 +803,7 @@ namespace TORSATRA.Facade.Implementation
 
                 foreach (EvacuationPatient patient in evacuationPatients)
                 {
-                    Patient ePatient = PatientDataList.Where(b => b.Id.extension.Equals(patient.PatientId.extension, StringComparison.InvariantCultureIgnoreCase) && b.Id.root.Equals(patient.PatientId.root, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
+                    Patient ePatient = patient.PatientId == null ? null : PatientDataList.Where(b => b.Id.extension.Equals(patient.PatientId.extension, StringComparison.InvariantCultureIgnoreCase) && b.Id.root.Equals(patient.PatientId.root, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
                     if (ePatient != null)
                     {
                         // When no patient matches, the Patient property is left as the translator

@@ -468,7 +468,8 @@ namespace TORSATRA.Facade.Implementation
                 // AvailableDomains is reset to empty here; domains are listed through
                 // GetUserDomains instead.
                 user.AvailableDomains = new string[] { };
-                SecurityFactory.InstanceWindows.CheckUserRoleExists(user.UserName, user.Id.extension);
+                if (user.Id != null)
+                    SecurityFactory.InstanceWindows.CheckUserRoleExists(user.UserName, user.Id.extension);
             }
             finally
             {
@@ -668,7 +669,7 @@ namespace TORSATRA.Facade.Implementation
                     if (hasList)
                         dic.Add(key, loggedUserCount.Where(a => a.FacilityId.extension == key).ToList().Count);
                     else
-                        dic.Add(key, loggedUserCount.Where(a => a.VisnId.extension == key).ToList().Count);
+                        dic.Add(key, loggedUserCount.Where(a => a.VisnId != null && a.VisnId.extension == key).ToList().Count);
                 }
 
                 return dic;

@@ -14,19 +14,21 @@ namespace TORSATRA.Facade
 {
     /// <summary>
     /// Converts DateTime properties between UTC and a facility's zone by reflection. The static
-    /// dictionaries are unsynchronized and shared across all requests.
+    /// dictionaries are shared across all requests and guarded by one lock.
     /// </summary>
     public static class TimeZoneUtil
     {
         private static Dictionary<Type, List<string>> _dateTimePropertyPathsDictionary = new Dictionary<Type, List<string>>();
         private static Dictionary<Type, string> _setsTimezoneAttributePathDictionary = new Dictionary<Type, string>();
         private static Dictionary<string, TimeZoneInfo> _timeZoneInfoCache = new Dictionary<string, TimeZoneInfo>(StringComparer.InvariantCultureIgnoreCase);
+        private static readonly object _syncRoot = new object();
 
         public static TimeZoneInfo GetCachedTimeZone(II facilityId)
         {
             // Throws on a null identifier, unlike the other lookups. A null root or extension
             // concatenates as empty, so the key matches the one CacheTimeZoneForFacility builds.
             string id = facilityId.root + facilityId.extension;
+            lock (_syncRoot)
             if (_timeZoneInfoCache.ContainsKey(id))
             {
                 return _timeZoneInfoCache[id];
@@ -49,7 +51,7 @@ namespace TORSATRA.Facade
                     // case-insensitively. For example "1.2" + "34" and "1.23" + "4" both give
                     // "1.234" and share one entry.
                     string id = root + extension;
-                    _timeZoneInfoCache[id] = tzi;
+                    lock (_syncRoot) _timeZoneInfoCache[id] = tzi;
                 }
             }
         }
@@ -61,7 +63,7 @@ namespace TORSATRA.Facade
                 string root = facilityId.root ?? string.Empty;
                 string extension = facilityId.extension ?? string.Empty;
                 string id = root + extension;
-                _timeZoneInfoCache.Remove(id);
+                lock (_syncRoot) _timeZoneInfoCache.Remove(id);
             }
         }
 
@@ -87,6 +89,7 @@ namespace TORSATRA.Facade
 
             // Property paths are discovered once per runtime type and reused afterwards.
             // Attributes added later are not picked up until the process restarts.
+            lock (_syncRoot)
             if (!_dateTimePropertyPathsDictionary.ContainsKey(type))
             {
                 IEnumerable<PropertyInfo> propertiesToSearch = GetPropertiesToSearch(type);
@@ -186,6 +189,7 @@ namespace TORSATRA.Facade
             string root = identifier.root ?? string.Empty;
             string extension = identifier.extension ?? string.Empty;
             string id = root + extension;
+            lock (_syncRoot)
             if (_timeZoneInfoCache.ContainsKey(id))
             {
                 return _timeZoneInfoCache[id];
@@ -194,7 +198,7 @@ namespace TORSATRA.Facade
             TimeZoneInfo tzo = GetTimeZoneInfoFromService(identifier);
             if (tzo != null)
             {
-                _timeZoneInfoCache[id] = tzo;
+                lock (_syncRoot) _timeZoneInfoCache[id] = tzo;
             }
 
             return tzo;
@@ -213,12 +217,12 @@ namespace TORSATRA.Facade
                 else
                 {
                     #region Adjust the tzo by using localTimeAdjust
-                    // The offset is fixed using today's daylight-saving state, and the custom zone
-                    // has no DST rules. For example, a -5h zone in summer (-4h) with adjust +1
-                    // always gives -3h.
-                    TimeSpan offset = timeZoneInfo.GetUtcOffset(TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, timeZoneInfo));
+                    // The custom zone keeps the base zone's daylight-saving rules, shifted by the
+                    // adjust. For example, a -5h zone with adjust +1 gives -4h in winter and -3h
+                    // in summer.
+                    TimeSpan offset = timeZoneInfo.BaseUtcOffset;
 
-                    return TimeZoneInfo.CreateCustomTimeZone("CTZ", offset + TimeSpan.FromHours(facilitySettings.LocalTimeAdjust), "Custom Time Zone", "CustomTimeZone"); 
+                    return TimeZoneInfo.CreateCustomTimeZone("CTZ", offset + TimeSpan.FromHours(facilitySettings.LocalTimeAdjust), "Custom Time Zone", "CustomTimeZone", "CustomTimeZone", DaylightRules(timeZoneInfo)); 
                     #endregion
                 }
             }
@@ -241,9 +245,23 @@ namespace TORSATRA.Facade
             }
         }
 
+        /// <summary>
+        /// The zone's daylight-saving rules for a custom zone. Rules without a daylight delta are
+        /// left out, and so is a rule that starts on the day the one before it ends (Mono gives
+        /// such rules), since a custom zone refuses touching rules.
+        /// </summary>
+        internal static TimeZoneInfo.AdjustmentRule[] DaylightRules(TimeZoneInfo zone)
+        {
+            var rules = new List<TimeZoneInfo.AdjustmentRule>();
+            foreach (var rule in zone.GetAdjustmentRules().Where(r => r.DaylightDelta != TimeSpan.Zero))
+                if (rules.Count == 0 || rule.DateStart > rules[rules.Count - 1].DateEnd)
+                    rules.Add(rule);
+            return rules.ToArray();
+        }
+
         public static void ClearCache()
         {
-            _timeZoneInfoCache.Clear();
+            lock (_syncRoot) _timeZoneInfoCache.Clear();
         }
 
         private static IEnumerable<PropertyInfo> GetPropertiesToSearch(Type type)

@@ -19,8 +19,9 @@ namespace TORSATRA.ServicesWrapper
 
         /// <summary>
         /// Beds and their ward/division/site indexes are guarded by bedCacheLock, wards by
-        /// wardCacheLock, hospital locations by hlCacheLock, and everything else by cacheLock. Each
-        /// writer takes only its own lock.
+        /// wardCacheLock, hospital locations by hlCacheLock, and everything else by cacheLock. A
+        /// writer that touches another group's data also takes that group's lock, always in the
+        /// order cacheLock, wardCacheLock, bedCacheLock.
         /// </summary>
         private static readonly ReaderWriterLockSlim bedCacheLock = new ReaderWriterLockSlim();
         private static readonly ReaderWriterLockSlim wardCacheLock = new ReaderWriterLockSlim();
@@ -789,10 +790,12 @@ namespace TORSATRA.ServicesWrapper
 
                 // Ward
                 List<Facade.Data.Ward> ward = _EISWrapper.GetPlaces(new Facade.Data.Ward()).Cast<Facade.Data.Ward>().ToList();
+                wardCacheLock.EnterWriteLock(); /* try/finally-ok */
+                try
+                {
                 foreach (var itemW in ward)
                 {
-                    // Ward writes here are made under cacheLock only, not wardCacheLock, so ward
-                    // readers are not blocked during the fill.
+                    // Ward writes here are made under wardCacheLock as well as cacheLock.
                     _wards.Add(itemW.Id.extension, itemW);
                     if (!_cacheWardsByVista.ContainsKey(itemW.VistaSite.Id.extension))
                         _cacheWardsByVista.Add(itemW.VistaSite.Id.extension, new List<string>());
@@ -805,6 +808,11 @@ namespace TORSATRA.ServicesWrapper
                 foreach (var divId in _divisions.Keys)
                 {
                     _cacheWardsByDivision.Add(divId, ward.Where(a => a.DivisionList != null && a.DivisionList.Where(b => b.Id.extension.Equals(divId, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault() != null).Select(c => c.Id.extension).ToList());
+                }
+                }
+                finally
+                {
+                    wardCacheLock.ExitWriteLock();
                 }
                 ward = null;
 
@@ -1271,8 +1279,16 @@ namespace TORSATRA.ServicesWrapper
                     _cacheWardsByDivision[key].Remove(id.extension);
                 }
 
-                if (_cacheBedsByWard.ContainsKey(id.extension))
-                    _cacheBedsByWard.Remove(id.extension);
+                bedCacheLock.EnterWriteLock(); /* try/finally-ok */
+                try
+                {
+                    if (_cacheBedsByWard.ContainsKey(id.extension))
+                        _cacheBedsByWard.Remove(id.extension);
+                }
+                finally
+                {
+                    bedCacheLock.ExitWriteLock();
+                }
 
                 if (_wards.ContainsKey(id.extension))
                     _wards.Remove(id.extension);
@@ -1285,7 +1301,7 @@ namespace TORSATRA.ServicesWrapper
 
         /// <summary>
         /// Removes the division's ward and bed indexes as well as the division. The ward and bed
-        /// indexes are changed under cacheLock, not under their own locks.
+        /// indexes are changed under their own locks, taken while cacheLock is held.
         /// </summary>
         internal void RemoveCacheDivision(II id)
         {
@@ -1298,11 +1314,27 @@ namespace TORSATRA.ServicesWrapper
                         break;
                 }
 
-                if (_cacheBedsByDivision.ContainsKey(id.extension))
-                    _cacheBedsByDivision.Remove(id.extension);
+                bedCacheLock.EnterWriteLock(); /* try/finally-ok */
+                try
+                {
+                    if (_cacheBedsByDivision.ContainsKey(id.extension))
+                        _cacheBedsByDivision.Remove(id.extension);
+                }
+                finally
+                {
+                    bedCacheLock.ExitWriteLock();
+                }
 
-                if (_cacheWardsByDivision.ContainsKey(id.extension))
-                    _cacheWardsByDivision.Remove(id.extension);
+                wardCacheLock.EnterWriteLock(); /* try/finally-ok */
+                try
+                {
+                    if (_cacheWardsByDivision.ContainsKey(id.extension))
+                        _cacheWardsByDivision.Remove(id.extension);
+                }
+                finally
+                {
+                    wardCacheLock.ExitWriteLock();
+                }
 
                 if (_divisions.ContainsKey(id.extension))
                     _divisions.Remove(id.extension);

@@ -196,9 +196,17 @@ namespace TORSATRA.ServicesWrapper.Security
         internal List<Role> GetRoles()
         {
             List<Role> roles = new List<Role>();
-            foreach (string key in _rolesByNames.Keys)
+            cacheLock.EnterReadLock();
+            try
             {
-                roles.Add(_rolesByNames[key]);
+                foreach (string key in _rolesByNames.Keys)
+                {
+                    roles.Add(_rolesByNames[key]);
+                }
+            }
+            finally
+            {
+                cacheLock.ExitReadLock();
             }
             return roles;
         }
@@ -220,13 +228,21 @@ namespace TORSATRA.ServicesWrapper.Security
 
         internal List<Permission> GetUserPermissionsCache(string userName)
         {
-            if (_userPermissionsCache.ContainsKey(userName))
+            cacheLock.EnterReadLock();
+            try
             {
-                return _userPermissionsCache[userName];
+                if (_userPermissionsCache.ContainsKey(userName))
+                {
+                    return new List<Permission>(_userPermissionsCache[userName]);
+                }
+                else
+                {
+                    return null;
+                }
             }
-            else
+            finally
             {
-                return null;
+                cacheLock.ExitReadLock();
             }
         }
 
@@ -340,12 +356,13 @@ namespace TORSATRA.ServicesWrapper.Security
         /// </summary>
         internal void ManagePoliciesForOrganizationsByRole(Role role, List<TORSATRA.Facade.Data.PermissionFacility> facilities, bool isRemove, DefinitionBase readPermission, DefinitionBase writePermission)
         {
+            bool refreshPolicies = false;
             cacheLock.EnterWriteLock();
             try
             {
-                if (_policiesByOrganizations == null && _policiesByOrganizations.Count == 0)
+                if (_policiesByOrganizations == null || _policiesByOrganizations.Count == 0)
                 {
-                    CachePoliciesForOrganizations();
+                    refreshPolicies = true;
                 }
                 else
                 {
@@ -399,6 +416,10 @@ namespace TORSATRA.ServicesWrapper.Security
             finally
             {
                 cacheLock.ExitWriteLock();
+            }
+            if (refreshPolicies)
+            {
+                CachePoliciesForOrganizations();
             }
         }
 

@@ -13,7 +13,7 @@ namespace MinoTia.HL7.CDA
     public class Birthplace
     {
         /// <summary>
-        /// A plain pass-through with no lazy creation, so this stays null until it is set.
+        /// A plain pass-through with no lazy creation; this starts as the default association value.
         /// </summary>
         [XmlIgnore]
         public string type
@@ -24,7 +24,7 @@ namespace MinoTia.HL7.CDA
 
         /// <summary>Identifies the type of association this participant has to the surrounding act.</summary>
         [DefaultValue("RoleHeir"), XmlAttribute("type"), EditorBrowsable(EditorBrowsableState.Advanced), DataMember(Name="type")]
-        public string _type;
+        public string _type = "RoleHeir";
 
         [XmlIgnore]
         public string classCode

@@ -28,6 +28,7 @@ namespace TORSATRA.Tests.HL7
             author.time = new TS { value = "20261213" };
             author.assignedAuthor.idCollection.Add(new II("NPI", "42"));
             doc.authorCollection.Add(author);
+            doc.legalAuthenticator.time = new TS { value = "20261214" };
 
             var section = new Section();
             section.title = new ST("Vital signs");
@@ -60,6 +61,7 @@ namespace TORSATRA.Tests.HL7
             Assert.Equal("123456789", read.recordTargetCollection[0].patient.idCollection[0].extension);
             Assert.Equal("Smith", read.recordTargetCollection[0].patient.patientPatient.nameCollection[0].family[0]);
             Assert.Equal("42", read.authorCollection[0].assignedAuthor.idCollection[0].extension);
+            Assert.Equal("20261214", read.legalAuthenticator.time.value);
             var section = read.component.structuredBody.componentCollection[0].section;
             Assert.Equal("Vital signs", section.title.text);
             var row = section.text.tableCollection[0].tbodyCollection[0][0];

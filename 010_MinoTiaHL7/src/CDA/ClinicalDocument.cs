@@ -134,14 +134,14 @@ namespace MinoTia.HL7.CDA {
         
         /// <summary>
         /// XmlSerializer writes _legalAuthenticator only while this flag is true, and it sets the
-        /// flag to true when it reads the element. Only the legalAuthenticator setter changes the
-        /// flag, setting it to whether the value is non-null. An instance created by the getter
-        /// leaves it false, so that instance is not written to XML.
+        /// flag to true when it reads the element. The legalAuthenticator setter sets the flag to
+        /// whether the value is non-null. An instance created by the getter sets it to true, so
+        /// that instance is written to XML.
         /// </summary>
         [XmlIgnore]
         public bool _legalAuthenticatorSpecified=false;
         
-        [XmlIgnore] public LegalAuthenticator legalAuthenticator { get { if (_legalAuthenticator == null) _legalAuthenticator = new LegalAuthenticator(); return _legalAuthenticator; } set { _legalAuthenticatorSpecified = (value != null); _legalAuthenticator = value; } }
+        [XmlIgnore] public LegalAuthenticator legalAuthenticator { get { if (_legalAuthenticator == null) { _legalAuthenticator = new LegalAuthenticator(); _legalAuthenticatorSpecified = true; } return _legalAuthenticator; } set { _legalAuthenticatorSpecified = (value != null); _legalAuthenticator = value; } }
         [XmlElement("legalAuthenticator", Type=typeof(LegalAuthenticator), Order=18, Form=System.Xml.Schema.XmlSchemaForm.Qualified), EditorBrowsable(EditorBrowsableState.Advanced)]
         [DataMember(Order=18, Name="legalAuthenticator")]
         public LegalAuthenticator _legalAuthenticator;

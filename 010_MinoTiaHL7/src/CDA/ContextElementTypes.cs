@@ -321,14 +321,14 @@ public class RelatedSubject {
 	public string _nullFlavor;
     
 	/// <summary>
-	/// This field has no initializer, so a new instance holds the enum's zero value, not the PRS
-	/// named in DefaultValue. Whether the attribute is written depends on _classCodeSpecified.
+	/// The initializer must stay equal to DefaultValue (PRS), so that an omitted attribute reads
+	/// back as PRS. Whether the attribute is written depends on _classCodeSpecified.
 	/// </summary>
 	[System.Xml.Serialization.XmlAttribute(AttributeName = "classCode")]
 	[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
 	[System.Runtime.Serialization.DataMemberAttribute(Name = "classCode")]
 	[System.ComponentModel.DefaultValueAttribute(MinoTia.HL7.ITS.x_DocumentSubject.PRS)]
-	public MinoTia.HL7.ITS.x_DocumentSubject _classCode;
+	public MinoTia.HL7.ITS.x_DocumentSubject _classCode = MinoTia.HL7.ITS.x_DocumentSubject.PRS;
     
 	/// <summary>
 	/// XmlSerializer treats a bool member named after another member with "Specified" added as that

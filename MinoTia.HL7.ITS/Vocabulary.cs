@@ -90,7 +90,8 @@ namespace MinoTia.HL7.ITS
         SBJ,
         LOC,
         DEV,
-        REF
+        REF,
+        LA
     }
 
     public enum RoleClass { PART, ROL }

@@ -25,13 +25,13 @@ namespace MinoTia.HL7.CDA {
         public string _nullFlavor;
         
         /// <summary>
-        /// The constructor sets AUT, matching DefaultValue, so the typeCode attribute is omitted
+        /// The constructor sets LA, matching DefaultValue, so the typeCode attribute is omitted
         /// until changed. Without the constructor the enum would start at its zero member, which
-        /// may not be AUT.
+        /// may not be LA.
         /// </summary>
         [System.Xml.Serialization.XmlAttributeAttribute(AttributeName="typeCode")]
         [System.Runtime.Serialization.DataMemberAttribute(Name="typeCode")]
-        [System.ComponentModel.DefaultValueAttribute(ParticipationType.AUT)]
+        [System.ComponentModel.DefaultValueAttribute(ParticipationType.LA)]
         [System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public ParticipationType _typeCode;
         
@@ -92,7 +92,7 @@ namespace MinoTia.HL7.CDA {
         /// and omitted attributes stay consistent.
         /// </summary>
         public LegalAuthenticator() {
-            this._typeCode = ParticipationType.AUT;
+            this._typeCode = ParticipationType.LA;
             this._contextControlCode = ContextControl.OverridingPropagating;
         }
         

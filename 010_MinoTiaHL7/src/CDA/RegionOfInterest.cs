@@ -81,9 +81,10 @@ namespace MinoTia.HL7.CDA
         public CS _code;
 
         /// <summary>
-        /// Unlike its neighbours this field carries no DataMember, so DataContractSerializer skips
-        /// it and Order 5 is absent from the data contract sequence.
+        /// Like its neighbours this field carries a DataMember, so DataContractSerializer writes
+        /// it at Order 5 in the data contract sequence.
         /// </summary>
+        [DataMember(Order = 5, Name = "value")]
         [XmlElement(ElementName = "value", IsNullable = false, Form = XmlSchemaForm.Qualified, Order = 5)]
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public string _value;

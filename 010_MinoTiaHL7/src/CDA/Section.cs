@@ -294,6 +294,12 @@ namespace MinoTia.HL7.CDA
 		[XmlIgnore]
 		public bool _textSpecified = true;
 
+		[OnDeserializing]
+		private void OnDeserializingSetTextSpecified(StreamingContext context)
+		{
+			this._textSpecified = true;
+		}
+
 		[XmlElement(ElementName="confidentialityCode", Form=System.Xml.Schema.XmlSchemaForm.Qualified, IsNullable=false, Type=typeof(MinoTia.HL7.ITS.CE))]
 		[EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
 		[DataMemberAttribute(Name="confidentialityCode")]

@@ -537,6 +537,7 @@ namespace MinoTia.HL7.CDA
 		/// </summary>
 		[XmlElement(Type=typeof(AssignedCustodian),ElementName="assignedCustodian",Order=3,IsNullable=false,Form=System.Xml.Schema.XmlSchemaForm.Qualified)]		
 		[EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
+		[DataMember(Name="assignedCustodian",Order=3)]
 		public  AssignedCustodian _assignedCustodian;
 		[XmlIgnore]
 		public System.String type

@@ -236,16 +236,15 @@ namespace MinoTia.HL7.CDA {
     [XmlType(TypeName = "PatientRole")]
     public class PatientRole {
         /// <summary>
-        /// XmlSerializer omits this attribute when its value equals "Patient". The field does not
-        /// start as "Patient", though, so a new instance has null. Reading XML without the
-        /// attribute also leaves null rather than the default. Code that compares against "Patient"
-        /// must handle null.
+        /// XmlSerializer omits this attribute when its value equals "Patient". The field starts
+        /// as "Patient", so a new instance has that value. Reading XML without the attribute
+        /// also leaves the default. The value can still be null if null is assigned.
         /// </summary>
         [DataMember(Name = "type")]
         [XmlAttribute(AttributeName = "type")]
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         [DefaultValue("Patient")]
-        public string _type;
+        public string _type = "Patient";
         [DataMember(Name = "classCode")]
         [XmlAttribute(AttributeName = "classCode")]
         [EditorBrowsable(EditorBrowsableState.Advanced)]

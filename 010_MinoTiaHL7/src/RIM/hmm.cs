@@ -26,7 +26,7 @@ namespace MinoTia.HL7.RIM
 		/// </summary>
 		[DefaultValue("PSN"), XmlAttribute(AttributeName = "classCode"), DataMember(Name = "classCode"), EditorBrowsable(EditorBrowsableState.Advanced)] 
 		public string _classCode = "PSN";
-		[DefaultValue("Person"), XmlAttribute(AttributeName = "type"), DataMember(Name = "type"), EditorBrowsable(EditorBrowsableState.Advanced)] public string _type;
+		[DefaultValue("Person"), XmlAttribute(AttributeName = "type"), DataMember(Name = "type"), EditorBrowsable(EditorBrowsableState.Advanced)] public string _type = "Person";
 		[DefaultValue("INSTANCE"), XmlAttribute(AttributeName = "determinerCode"), DataMember(Name = "determinerCode"), EditorBrowsable(EditorBrowsableState.Advanced)] public string _determinerCode = "INSTANCE";
 		/// <summary>
 		/// Elements are written in Order, not in declaration order: realmCode, typeId, templateId,

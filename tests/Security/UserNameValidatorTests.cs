@@ -9,10 +9,10 @@ namespace TORSATRA.Tests.Security
     public class UserNameValidatorTests
     {
         [Fact]
-        public void AcceptsANameWindowsKnowsAndRefusesAnUnknownOrEmptyName()
+        public void RefusesAWrongPasswordAnUnknownNameAndAnEmptyName()
         {
             var validator = new UserNameValidator();
-            validator.Validate("Everyone", "any");
+            Assert.Equal("Unknown user name or wrong password.", Assert.Throws<FaultException>(() => validator.Validate("Everyone", "any")).Message);
 
             Assert.Equal("Unknown user name or wrong password.", Assert.Throws<FaultException>(() => validator.Validate(@"TORSATRA\nobody", "any")).Message);
             Assert.Throws<ArgumentException>(() => validator.Validate("", "any"));

@@ -59,10 +59,10 @@ namespace TORSATRA.VistaIntegration.Managers.Implementation
             lock (LockThis)
             {
                 Logger.LogInformation(System.DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt") + " Actor.ExecuteTask() - " + this.GetHashCode());
-                string tttt = "";
+                string runningTypes = "";
                 foreach (VistaDataType t in this._runningTasks.Keys)
-                    tttt += t.ToString() + "***";
-                Logger.LogInformation(System.DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt") + " Actor.ExecuteTask()._runningTasks= " + tttt);
+                    runningTypes += t.ToString() + "***";
+                Logger.LogInformation(System.DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt") + " Actor.ExecuteTask()._runningTasks= " + runningTypes);
 
                 // If there is already a running task for this protocol then enqueue current task in the waiting task
                 // Else then start it.
@@ -141,10 +141,10 @@ namespace TORSATRA.VistaIntegration.Managers.Implementation
             {
 
                 Logger.LogInformation(System.DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt") + " Actor.EndExecuteTask() - " + this.GetHashCode());
-                string tttt = "";
+                string runningTypes = "";
                 foreach (VistaDataType t in this._runningTasks.Keys)
-                    tttt += t.ToString() + "***";
-                Logger.LogInformation(System.DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt") + " Actor.EndExecuteTask()._runningTasks before delete= " + tttt);
+                    runningTypes += t.ToString() + "***";
+                Logger.LogInformation(System.DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt") + " Actor.EndExecuteTask()._runningTasks before delete= " + runningTypes);
 
                 if (this._runningTasks.ContainsValue(task))
                 {
@@ -170,10 +170,10 @@ namespace TORSATRA.VistaIntegration.Managers.Implementation
                         this.ExecuteTask(nextTask, dataType);
                     }
 
-                    tttt = "";
+                    runningTypes = "";
                     foreach (VistaDataType t in this._runningTasks.Keys)
-                        tttt += t.ToString() + "***";
-                    Logger.LogInformation(System.DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt") + " Actor.EndExecuteTask()._runningTasks after delete= " + tttt);
+                        runningTypes += t.ToString() + "***";
+                    Logger.LogInformation(System.DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt") + " Actor.EndExecuteTask()._runningTasks after delete= " + runningTypes);
 
                     return dataType;
                 }

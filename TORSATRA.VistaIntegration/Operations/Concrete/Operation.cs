@@ -680,15 +680,7 @@ namespace TORSATRA.VistaIntegration.Operations.Concrete
         {
             var tasks = new[]
             {
-                Task.Factory.StartNew(() =>
-                {
-                    // When the setting is off, ProcessUpdatingPatients never runs. In that case
-                    // this task adds its completion to the Patient count of 2 directly.
-                    if (IsUpdatePatientsEnabled)
-                        ProcessUpdatingPatients();
-                    else
-                        CompleteSkippedPatientUpdate();
-                }),
+                Task.Factory.StartNew(ProcessUpdatingPatients),
                 Task.Factory.StartNew(TaskNewPatients),
             };
             try
@@ -719,33 +711,6 @@ namespace TORSATRA.VistaIntegration.Operations.Concrete
             }
             logger.LogFormat(TorsatraLogger.Level.DEBUG, @"{0} - {1} - Operation Patients - After wait tasks", VistASite.Name, 
                     DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt"));
-        }
-
-        private void CompleteSkippedPatientUpdate()
-        {
-            var param = Parameters.FirstOrDefault(s => s.Type == VistaDataType.Patient);
-            if (param == null)
-            {
-                return;
-            }
-
-            lock (eventArgsList)
-            {
-                if (!eventArgsList.ContainsKey(VistaDataType.Patient))
-                {
-                    eventArgsList.Add(param.Type, new ParameterEventArgs(param));
-                    eventArgsList[param.Type].State = ParameterEventArgs.OperationState.Running;
-                    eventArgsList[param.Type].CompletedOperations = 0;
-                    OnTypeUpdating(eventArgsList[param.Type]);
-                }
-
-                eventArgsList[VistaDataType.Patient].CompletedOperations += 1;
-                if (eventArgsList[VistaDataType.Patient].CompletedOperations == 2)
-                {
-                    base.FinaliseAuditLog(eventArgsList[VistaDataType.Patient]);
-                    eventArgsList.Remove(VistaDataType.Patient);
-                }
-            }
         }
 
         private void TaskNewPatients()
@@ -804,6 +769,13 @@ namespace TORSATRA.VistaIntegration.Operations.Concrete
                         eventArgsList[param.Type].CompletedOperations = 0;
                         OnTypeUpdating(eventArgsList[param.Type]);
                     }
+                }
+
+                // When the setting is off, no patient is updated; the finally block still adds
+                // this task's completion to the Patient count of 2.
+                if (!IsUpdatePatientsEnabled)
+                {
+                    return;
                 }
 
                 II vistaId = GetVistAId();

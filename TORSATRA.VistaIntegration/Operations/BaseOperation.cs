@@ -147,12 +147,9 @@ namespace TORSATRA.VistaIntegration.Operations
                 Logger.LogFormat(TorsatraLogger.Level.Debug,
                                  "{0} - {1} - BaseOperation - Start processing entities", VistASite.Name, param.Type.ToString());
 
-                // These types write into the EncounterForProblem audit entry, so their counts add
-                // up in one job log.
-                if ((type == VistaDataType.ProgressNote || type == VistaDataType.Order ||
-                    type == VistaDataType.MedicationAdministration ||
-                    type == VistaDataType.MedicationPrescription || type == VistaDataType.PatientMovementInOut)
-                    && !Parameters.Any(s => s.Type == type))
+                // The encounter-related types without a parameter of their own write into the
+                // EncounterForProblem audit entry, so their counts add up in one job log.
+                if (IsEncounterRelated(type) && !Parameters.Any(s => s.Type == type))
                     type = VistaDataType.EncounterForProblem;
 
                 while (processor.HasMoreEntries)

@@ -52,9 +52,9 @@ namespace TORSATRA.Authentication
                 // that was active when the service call was made.
                 var cache = TORSATRA.Security.DurableIssuedToken.PersistenceIssuedTokenCacheFactory.GetIssuedTokenCache();
 
-                user.Id = new II(user.Domain, cache.TryGetUserSidFromToken(HttpContext.Current.Session.SessionID));
-
                 FillUserData(user);
+
+                user.Id = new II(user.Domain, cache.TryGetUserSidFromToken(HttpContext.Current.Session.SessionID));
 
                 user.Salt = Utils.CustomEncryption.GetRandomSalt(user.UserName);
 

@@ -29,7 +29,8 @@ namespace TORSATRA.Tests.Facade
                 var user = (User)HttpContext.Current.Session["User"];
                 Assert.Same(user, FacadeManager.UserInterface.GetProfile());
                 Assert.Equal(@"TORSATRA\jdoe", HttpContext.Current.Session["UserName"]);
-                Assert.Equal("S-1-5-21-1004336348-1177238915-682003330-1001", user.Id.extension);
+                // The user's id is the SID in the user's domain.
+                Assert.Equal(new[] { "TORSATRA", "S-1-5-21-1004336348-1177238915-682003330-1001" }, new[] { user.Id.root, user.Id.extension });
                 Assert.Equal("TORSATRA", user.Domain);
                 Assert.True(user.SiteUser.IsYes());
                 Assert.False(user.AdminUser.IsYes());

@@ -81,7 +81,7 @@ namespace MinoTia.HL7.CDA {
 	    public MinoTia.HL7.ITS.CS _statusCode;
 	    [XmlElement(ElementName = "effectiveTime", Type = typeof(MinoTia.HL7.ITS.SXCM_TS), Order = 7, IsNullable = false, Form = System.Xml.Schema.XmlSchemaForm.Qualified), EditorBrowsable(EditorBrowsableState.Advanced)]
 	    [DataMember(Name = "effectiveTime", Order = 7)]
-	    public MinoTia.HL7.ITS.SXCM_TS _effectiveTime;
+	    public MinoTia.Types.Collection<MinoTia.HL7.ITS.SXCM_TS> _effectiveTimeCollection = null;
 	    [XmlElement(ElementName = "priorityCode", Type = typeof(MinoTia.HL7.ITS.CE), Order = 8, IsNullable = false, Form = System.Xml.Schema.XmlSchemaForm.Qualified), EditorBrowsable(EditorBrowsableState.Advanced)]
 	    [DataMember(Name = "priorityCode", Order = 8)]
 	    public MinoTia.Types.Collection<MinoTia.HL7.ITS.CE> _priorityCodeCollection = null;
@@ -248,13 +248,12 @@ namespace MinoTia.HL7.CDA {
 	    #endregion
 	    #region effectiveTime
 	    [XmlIgnore]
-	    public MinoTia.HL7.ITS.SXCM_TS effectiveTime {
+	    public MinoTia.Types.Collection<MinoTia.HL7.ITS.SXCM_TS> effectiveTimeCollection {
 	        get {
-	            // effectiveTime holds a single SXCM_TS, not a list, so only one effectiveTime
-	            // element can be written.
-	            if (_effectiveTime == null) _effectiveTime = new MinoTia.HL7.ITS.SXCM_TS(); return _effectiveTime;
+	            // effectiveTime repeats, one element per SXCM_TS of the list.
+	            if (_effectiveTimeCollection == null) _effectiveTimeCollection = new MinoTia.Types.Collection<MinoTia.HL7.ITS.SXCM_TS>(); return _effectiveTimeCollection;
 	        } set {
-	            _effectiveTime = value;
+	            _effectiveTimeCollection = value;
 	        }
 	    }
 	    #endregion

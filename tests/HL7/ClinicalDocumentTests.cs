@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using MinoTia.HL7.CDA;
@@ -45,6 +46,11 @@ namespace TORSATRA.Tests.HL7
             entry.observation.code = new CD { code = "8867-4", displayName = "Heart rate" };
             entry.observation.valueCollection.Add(new PQ { value = "72", unit = "/min" });
             section.entryCollection.Add(entry);
+            // A supply's effectiveTime repeats.
+            var supply = new Entry();
+            supply.supply.effectiveTimeCollection.Add(new SXCM_TS { value = "20261213" });
+            supply.supply.effectiveTimeCollection.Add(new SXCM_TS { value = "20261220" });
+            section.entryCollection.Add(supply);
 
             var component = new Component3();
             component.section = section;
@@ -72,6 +78,7 @@ namespace TORSATRA.Tests.HL7
             Assert.Equal("8867-4", observation.code.code);
             var value = Assert.IsType<PQ>(observation.valueCollection[0]);
             Assert.Equal("/min", value.unit);
+            Assert.Equal(new[] { "20261213", "20261220" }, section.entryCollection[1].supply.effectiveTimeCollection.Select(t => t.value));
         }
 
         [Fact]

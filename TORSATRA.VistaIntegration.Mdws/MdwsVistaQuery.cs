@@ -93,8 +93,8 @@ namespace TORSATRA.VistaIntegration.Mdws
 			catch (Exception e)
 			{
 				// Only a service fault, recognised by this message text, gets a connection check
-				// and one retry. Any other exception is traced and swallowed, and the method
-				// returns whatever result holds, usually null.
+				// and one retry. Any other exception is traced and passed on, so that a failed page
+				// is not taken for the end of the list.
 				if (e.Message.Contains("Mdws return a fault. Fault msj"))
 				{
 					this.session.RunClientAction(() => this.session.IsAlive());
@@ -114,6 +114,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 						{
 							Tracer.TraceMessage("MdwsVistaQuery GetResult - exception (second try)");
 							Tracer.TraceException(e2);
+							throw;
 						}
 					}
 				}
@@ -121,6 +122,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 				{
 					Tracer.TraceMessage("MdwsVistaQuery GetResult - exception");
 					Tracer.TraceException(e);
+					throw;
 				}
 			}
 
@@ -333,6 +335,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 			if (roomBedCommand.SecondTimeCall) return null;
 
 			roomBedCommand.MaxCount = BulkCount;
+			roomBedCommand.Ien = null;
 			List<RoomBed> result = null;
 			try
 			{
@@ -357,6 +360,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 						{
 							Tracer.TraceMessage("MdwsVistaQuery GetRoomBeds - exception (second try)");
 							Tracer.TraceException(e2);
+							throw;
 						}
 					}
 				}
@@ -364,6 +368,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 				{
 					Tracer.TraceMessage("MdwsVistaQuery GetRoomBeds - exception");
 					Tracer.TraceException(e);
+					throw;
 				}
 			}
 
@@ -397,8 +402,8 @@ namespace TORSATRA.VistaIntegration.Mdws
 
 		private RoomBed GetRoomBedByIen(string ien)
 		{
-			// This reuses the shared bed command and changes its MaxCount and Ien, and does not
-			// reset them, so a later GetRoomBeds call inherits these settings.
+			// This reuses the shared bed command and changes its MaxCount and Ien; GetRoomBeds sets
+			// both back.
 			roomBedCommand.MaxCount = 1;
 			roomBedCommand.Ien = ien;
 			List<RoomBed> result = null;
@@ -486,6 +491,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 						{
 							Tracer.TraceMessage("MdwsVistaQuery GetPatients - exception (second try)");
 							Tracer.TraceException(e2);
+							throw;
 						}
 					}
 				}
@@ -493,6 +499,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 				{
 					Tracer.TraceMessage("MdwsVistaQuery GetPatients - exception");
 					Tracer.TraceException(e);
+					throw;
 				}
 			}
 
@@ -707,9 +714,9 @@ namespace TORSATRA.VistaIntegration.Mdws
 			// even when the call returns early.
 			CacheWardLocation();
 			CacheOrderStatus();
-			// orderableItemsIen defaults to null, and Any() on null throws, so callers must pass a
-			// sequence. An empty sequence returns an empty list without asking the service.
-			if (orderableItemsIen.Any() == false)
+			// No orderable items, null or an empty sequence, returns an empty list without asking
+			// the service.
+			if (orderableItemsIen == null || orderableItemsIen.Any() == false)
 			{
 				return new List<OrderAction>();
 			}
@@ -796,6 +803,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 							{
 								Tracer.TraceMessage("MdwsVistaQuery GetPatientAppointments - exception (second try)");
 								Tracer.TraceException(e2);
+								throw;
 							}
 						}
 					}
@@ -803,6 +811,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 					{
 						Tracer.TraceMessage("MdwsVistaQuery GetPatientAppointments - exception");
 						Tracer.TraceException(e);
+						throw;
 					}
 				}
 			}
@@ -886,6 +895,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 						{
 							Tracer.TraceMessage("MdwsVistaQuery GetPatientMovements - exception (second try)");
 							Tracer.TraceException(e2);
+							throw;
 						}
 					}
 				}
@@ -893,6 +903,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 				{
 					Tracer.TraceMessage("MdwsVistaQuery GetPatientMovements - exception");
 					Tracer.TraceException(e);
+					throw;
 				}
 			}
 
@@ -909,10 +920,8 @@ namespace TORSATRA.VistaIntegration.Mdws
 					{
 						// anything with a roombed number must have had a bed
 						pm.Bed = GetRoomBedByIen((long.Parse(pm.RoomBedId) - 1).ToString());
-						// The next line reads pm.Bed without a null check, so a bed lookup that
-						// finds nothing or fails throws a NullReferenceException instead of
-						// leaving the bed empty.
-						if (pm.Bed.WardsWhichCanAssign != null && pm.Bed.WardsWhichCanAssign.Count > 0)
+						// A bed lookup that finds nothing or fails leaves the bed empty.
+						if (pm.Bed != null && pm.Bed.WardsWhichCanAssign != null && pm.Bed.WardsWhichCanAssign.Count > 0)
 						{
 							pm.Bed.Wards = new List<WardLocation>();
 							pm.Bed.WardsWhichCanAssign.ForEach(a =>
@@ -969,6 +978,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 						{
 							Tracer.TraceMessage("MdwsVistaQuery GetScheduledAdmissions - exception (second try)");
 							Tracer.TraceException(e2);
+							throw;
 						}
 					}
 				}
@@ -976,6 +986,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 				{
 					Tracer.TraceMessage("MdwsVistaQuery GetScheduledAdmissions - exception");
 					Tracer.TraceException(e);
+					throw;
 				}
 			}
 			logger.LogFormat(TorsatraLogger.Level.INFO, "{0} - End GetScheduledAdmissions", this.session.VistASite.Name);
@@ -1030,7 +1041,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 				{
 					// anything with a roombed number must have had a bed
 					result.Bed = GetRoomBedByIen((long.Parse(result.RoomBedId) - 1).ToString());
-					if (result.Bed.WardsWhichCanAssign != null && result.Bed.WardsWhichCanAssign.Count > 0)
+					if (result.Bed != null && result.Bed.WardsWhichCanAssign != null && result.Bed.WardsWhichCanAssign.Count > 0)
 					{
 						result.Bed.Wards = new List<WardLocation>();
 						foreach (var wId in result.Bed.WardsWhichCanAssign)
@@ -1093,7 +1104,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 				{
 					// anything with a roombed number must have had a bed
 					result.Bed = GetRoomBedByIen((long.Parse(result.RoomBedId) - 1).ToString());
-					if (result.Bed.WardsWhichCanAssign != null && result.Bed.WardsWhichCanAssign.Count > 0)
+					if (result.Bed != null && result.Bed.WardsWhichCanAssign != null && result.Bed.WardsWhichCanAssign.Count > 0)
 					{
 						result.Bed.Wards = new List<WardLocation>();
 						foreach (var wId in result.Bed.WardsWhichCanAssign)
@@ -1245,7 +1256,7 @@ namespace TORSATRA.VistaIntegration.Mdws
 					{
 						// anything with a roombed number must have had a bed
 						pm.Bed = GetRoomBedByIen((long.Parse(pm.RoomBedId) - 1).ToString());
-						if (pm.Bed.WardsWhichCanAssign != null && pm.Bed.WardsWhichCanAssign.Count > 0)
+						if (pm.Bed != null && pm.Bed.WardsWhichCanAssign != null && pm.Bed.WardsWhichCanAssign.Count > 0)
 						{
 							pm.Bed.Wards = new List<WardLocation>();
 							foreach (var wId in pm.Bed.WardsWhichCanAssign)

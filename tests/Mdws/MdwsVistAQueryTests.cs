@@ -6,6 +6,7 @@ using Mdws2ORM;
 using Mdws2ORM.Core;
 using Mdws2ORM.DdrQueries.Commands;
 using Mdws2ORM.QuerySvcService;
+using TORSATRA.Utils;
 using TORSATRA.VistaIntegration.Data;
 using TORSATRA.VistaIntegration.Exceptions;
 using TORSATRA.VistaIntegration.Mdws;
@@ -41,6 +42,38 @@ namespace TORSATRA.Tests.Mdws
 
             using (var session = Open(Site))
                 Assert.Equal("PATIENT,TWO", session.MakeQuery().GetPatients(new[] { "666-00-0002" }).Single().Name);
+        }
+
+        [Fact]
+        public void AMovementWhoseRoomBedIsGoneHasNoBedAndTheBedListStaysWhole()
+        {
+            using (var session = Open(Site))
+            {
+                var query = session.MakeQuery();
+                // Movement 6 names room-bed 6, which the site no longer holds.
+                Assert.Null(VistAQueryJob.ReadAll(() => query.GetPatientMovements(new DateTime(2024, 3, 1), new DateTime(2024, 3, 2))).Single().Bed);
+                Assert.Null(query.GetPatientMovement("4", new DateTime(2024, 3, 1, 9, 0, 0), MovementTransactionType.Admission).Bed);
+                Assert.Null(query.GetPatientMovementByIen("6").Bed);
+                Assert.Null(query.GetPatientMovementsForAdmission("6").Single().Bed);
+                // The bed lookups above leave the site's bed list whole.
+                Assert.Equal(5, VistAQueryJob.ReadAll(query.GetRoomBeds).Count);
+            }
+        }
+
+        [Fact]
+        public void NoOrderableItemsGiveNoOrdersAndALostConnectionFailsTheNextPage()
+        {
+            using (var session = Open(Site))
+            {
+                var query = session.MakeQuery();
+                Assert.Empty(query.GetOrderActions(new DateTime(2024, 1, 15), new DateTime(2024, 1, 18)));
+
+                query.BulkCount = 2;
+                Assert.Equal(2, query.GetWardLocations().Count);
+                // The connection is lost: the next page fails instead of ending the list.
+                ((System.ServiceModel.ICommunicationObject)((MdwsVistASession)session).Client).Abort();
+                Assert.ThrowsAny<Exception>(() => query.GetWardLocations());
+            }
         }
 
         private class RecordingClient : QuerySvcSoap

@@ -1338,26 +1338,35 @@ namespace TORSATRA.Facade.Implementation
                         // no bed rows produce no file.
                         if (!string.IsNullOrEmpty(div.WhiteboardReportPath))
                         {
-                            whiteboardBedInfo = GetWhiteboardDataSource(fac, div);                            
-
-                            if (whiteboardBedInfo != null && whiteboardBedInfo.Count > 0)
+                            try
                             {
-                                rptDataSour = new ReportDataSource("DataSet1", whiteboardBedInfo);
+                                whiteboardBedInfo = GetWhiteboardDataSource(fac, div);                            
 
-                                // The same viewer is reused for every division, so the data
-                                // sources are cleared before each render to keep the previous
-                                // division's data out of the next report.
-                                reportViewer1.LocalReport.DataSources.Clear();
-                                reportViewer1.LocalReport.DataSources.Add(rptDataSour);
-                                bytesWord = reportViewer1.LocalReport.Render("WORD", null, out mimeTypeWord, out encodingWord, out extensionWord, out streamIdsWord, out warningsWord);
-                                SaveWhiteboardReportFile(fac, div, bytesWord);
+                                if (whiteboardBedInfo != null && whiteboardBedInfo.Count > 0)
+                                {
+                                    rptDataSour = new ReportDataSource("DataSet1", whiteboardBedInfo);
+
+                                    // The same viewer is reused for every division, so the data
+                                    // sources are cleared before each render to keep the previous
+                                    // division's data out of the next report.
+                                    reportViewer1.LocalReport.DataSources.Clear();
+                                    reportViewer1.LocalReport.DataSources.Add(rptDataSour);
+                                    bytesWord = reportViewer1.LocalReport.Render("WORD", null, out mimeTypeWord, out encodingWord, out extensionWord, out streamIdsWord, out warningsWord);
+                                    SaveWhiteboardReportFile(fac, div, bytesWord);
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                // A division that fails is traced, and the export goes on with the next one.
+                                Tracer.TraceException(ex);
                             }
                         }
                     }
                 }
-            } catch (Exception)
+            } catch (Exception ex)
             {
-                // Ignore if any issue occurs, don't break whiteboard export process
+                // Trace if any issue occurs, don't break whiteboard export process
+                Tracer.TraceException(ex);
             }
             finally
             {

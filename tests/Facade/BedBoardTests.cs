@@ -135,7 +135,9 @@ namespace TORSATRA.Tests.Facade
                 var older = Path.Combine(folder, "SPR, Springfield, 500 - Springfield Main (Monday, January 01, 2024 8.00.00 AM).doc");
                 File.WriteAllText(older, "old");
 
-                FacadeManager.BedInterface.ExportWhiteboardReportData(new List<Facility> { SpringfieldFacility });
+                // Shelbyville, which has no facility settings, fails; the export goes on with Springfield.
+                var shelbyville = FacadeManager.EntityInterface.GetFacility(Id("d0000000", 3));
+                FacadeManager.BedInterface.ExportWhiteboardReportData(new List<Facility> { shelbyville, SpringfieldFacility });
 
                 Assert.False(File.Exists(older));
                 var report = File.ReadAllText(Directory.GetFiles(folder, "SPR, Springfield, 500 - Springfield Main (*).doc").Single());

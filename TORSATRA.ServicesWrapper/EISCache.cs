@@ -93,8 +93,16 @@ namespace TORSATRA.ServicesWrapper
             if (!_cacheBedsByVista.ContainsKey(vistaId.extension))
                 FillBedsByVistaCache(vistaId);
 
-            if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase) && _beds.ContainsKey(bedId))
-                return _beds[bedId];
+            bedCacheLock.EnterReadLock(); /* try/finally-ok */
+            try
+            {
+                if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase) && _beds.ContainsKey(bedId))
+                    return _beds[bedId];
+            }
+            finally
+            {
+                bedCacheLock.ExitReadLock();
+            }
             return null;
         }
 
@@ -106,18 +114,26 @@ namespace TORSATRA.ServicesWrapper
             if (!_cacheBedsByVista.ContainsKey(vistaId.extension))
                 FillBedsByVistaCache(vistaId);
 
-            if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase))
+            bedCacheLock.EnterReadLock(); /* try/finally-ok */
+            try
             {
-                try
+                if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase))
                 {
-                    // Linear scan over every cached bed of every site, matching IEN and owning
-                    // site. IENs repeat across sites, so the site must be part of the match.
-                    return _beds.Values.Where(a => a.Ien == bedIen && a.VistaSite.Id.extension.Equals(vistaId.extension, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
+                    try
+                    {
+                        // Linear scan over every cached bed of every site, matching IEN and owning
+                        // site. IENs repeat across sites, so the site must be part of the match.
+                        return _beds.Values.Where(a => a.Ien == bedIen && a.VistaSite.Id.extension.Equals(vistaId.extension, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        return null;
+                    }
                 }
-                catch (InvalidOperationException)
-                {
-                    return null;
-                }
+            }
+            finally
+            {
+                bedCacheLock.ExitReadLock();
             }
             return null;
         }
@@ -134,17 +150,25 @@ namespace TORSATRA.ServicesWrapper
             if (!_cacheBedsByVista.ContainsKey(vistaId.extension))
                 FillBedsByVistaCache(vistaId);
 
-            if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase))
+            bedCacheLock.EnterReadLock(); /* try/finally-ok */
+            try
             {
-                List<Facade.Data.Bed> beds = new List<Facade.Data.Bed>();
-
-                foreach (var item in bedsIds)
+                if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase))
                 {
-                    if (_beds.ContainsKey(item.extension))
-                        beds.Add(_beds[item.extension]);
-                }
+                    List<Facade.Data.Bed> beds = new List<Facade.Data.Bed>();
 
-                return beds;
+                    foreach (var item in bedsIds)
+                    {
+                        if (_beds.ContainsKey(item.extension))
+                            beds.Add(_beds[item.extension]);
+                    }
+
+                    return beds;
+                }
+            }
+            finally
+            {
+                bedCacheLock.ExitReadLock();
             }
 
             return new List<Facade.Data.Bed>();
@@ -360,18 +384,26 @@ namespace TORSATRA.ServicesWrapper
             if (!_cacheBedsByVista.ContainsKey(vistaId.extension))
                 FillBedsByVistaCache(vistaId);
 
-            if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase) && _cacheBedsByWard.ContainsKey(parentId))
+            bedCacheLock.EnterReadLock(); /* try/finally-ok */
+            try
             {
-                List<string> bedIds = new List<string>();
-                bedIds.AddRange(_cacheBedsByWard[parentId]);
-                List<Facade.Data.Bed> beds = new List<Facade.Data.Bed>();
-                foreach (string id in bedIds)
+                if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase) && _cacheBedsByWard.ContainsKey(parentId))
                 {
-                    if (_beds.ContainsKey(id))
-                        beds.Add(_beds[id]);
+                    List<string> bedIds = new List<string>();
+                    bedIds.AddRange(_cacheBedsByWard[parentId]);
+                    List<Facade.Data.Bed> beds = new List<Facade.Data.Bed>();
+                    foreach (string id in bedIds)
+                    {
+                        if (_beds.ContainsKey(id))
+                            beds.Add(_beds[id]);
+                    }
+                    bedIds = null;
+                    return beds;
                 }
-                bedIds = null;
-                return beds;
+            }
+            finally
+            {
+                bedCacheLock.ExitReadLock();
             }
             return null;
         }
@@ -388,40 +420,13 @@ namespace TORSATRA.ServicesWrapper
             if (!_cacheBedsByVista.ContainsKey(vistaId.extension))
                 FillBedsByVistaCache(vistaId);
 
-            if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase) && _cacheBedsByDivision.ContainsKey(parentId))
+            bedCacheLock.EnterReadLock(); /* try/finally-ok */
+            try
             {
-                List<string> bedIds = new List<string>();
-                bedIds.AddRange(_cacheBedsByDivision[parentId]);
-                List<Facade.Data.Bed> beds = new List<Facade.Data.Bed>();
-                foreach (string id in bedIds)
-                {
-                    if (_beds.ContainsKey(id))
-                        beds.Add(_beds[id]);
-                }
-                bedIds = null;
-                return beds;
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// KeyNotFoundException can arise if a flush removes the site key between the loaded check
-        /// and the read.
-        /// </summary>
-        internal List<Facade.Data.Bed> GetBedsByVista(II vistaId)
-        {
-            if (vistaId == null || string.IsNullOrEmpty(vistaId.extension) || vistaId.extension.Equals(Guid.Empty.ToString()))
-                return null;
-
-            if (!_cacheBedsByVista.ContainsKey(vistaId.extension))
-                FillBedsByVistaCache(vistaId);
-
-            if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase))
-            {
-                try
+                if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase) && _cacheBedsByDivision.ContainsKey(parentId))
                 {
                     List<string> bedIds = new List<string>();
-                    bedIds.AddRange(_cacheBedsByVista[vistaId.extension]);
+                    bedIds.AddRange(_cacheBedsByDivision[parentId]);
                     List<Facade.Data.Bed> beds = new List<Facade.Data.Bed>();
                     foreach (string id in bedIds)
                     {
@@ -431,14 +436,57 @@ namespace TORSATRA.ServicesWrapper
                     bedIds = null;
                     return beds;
                 }
-                catch (KeyNotFoundException)
+            }
+            finally
+            {
+                bedCacheLock.ExitReadLock();
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The loaded check and the read are made under the bed read lock, so a flush cannot remove
+        /// the site key between them.
+        /// </summary>
+        internal List<Facade.Data.Bed> GetBedsByVista(II vistaId)
+        {
+            if (vistaId == null || string.IsNullOrEmpty(vistaId.extension) || vistaId.extension.Equals(Guid.Empty.ToString()))
+                return null;
+
+            if (!_cacheBedsByVista.ContainsKey(vistaId.extension))
+                FillBedsByVistaCache(vistaId);
+
+            bedCacheLock.EnterReadLock(); /* try/finally-ok */
+            try
+            {
+                if (_loadedBedsCacheByVista.Contains(vistaId.extension, StringComparer.InvariantCultureIgnoreCase))
                 {
-                    return null;
+                    try
+                    {
+                        List<string> bedIds = new List<string>();
+                        bedIds.AddRange(_cacheBedsByVista[vistaId.extension]);
+                        List<Facade.Data.Bed> beds = new List<Facade.Data.Bed>();
+                        foreach (string id in bedIds)
+                        {
+                            if (_beds.ContainsKey(id))
+                                beds.Add(_beds[id]);
+                        }
+                        bedIds = null;
+                        return beds;
+                    }
+                    catch (KeyNotFoundException)
+                    {
+                        return null;
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        return null;
+                    }
                 }
-                catch (InvalidOperationException)
-                {
-                    return null;
-                }
+            }
+            finally
+            {
+                bedCacheLock.ExitReadLock();
             }
             return null;
         }
